@@ -344,6 +344,11 @@ namespace AudioSoundEditorApi
             return Add(new Item { Name = strName, Track = nChannel, Text = strPathname, IsFile = true, Voice = nVoice, Amplitude = fAmplitude, OffsetMs = nOffsetMs }, ref nUniqueId);
         }
 
+        public enumErrorCodes ItemsCountGet(ref int nCount) { nCount = m_items.Count; return enumErrorCodes.ERROR_NO_ERROR; }
+
+        /// <summary>The unique id of the item at an index, in the order the items were added; -1 past the end.</summary>
+        public int ItemUniqueIdGet(int nIndex) { return nIndex >= 0 && nIndex < m_items.Count ? m_items.Keys.OrderBy(k => k).ElementAt(nIndex) : -1; }
+
         public enumErrorCodes ItemAmplitudeSet(int nUniqueId, float fAmplitude) { Item i = Get(nUniqueId); if (i != null) i.Amplitude = fAmplitude; return i == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
         public enumErrorCodes ItemChannelGet(int nUniqueId, ref int nChannel) { Item i = Get(nUniqueId); if (i != null) nChannel = i.Track; return i == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
         public enumErrorCodes ItemChannelSet(int nUniqueId, int nChannel) { Item i = Get(nUniqueId); if (i != null) i.Track = nChannel; return i == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }

@@ -190,7 +190,7 @@ namespace TracksBoard
                         }
                     }
                     nRet = m_audioApi.DisplayTracksBoard.ItemSpeechFromStringAdd(strFriendlyName, ComboTrack.SelectedIndex,
-                        strText, ComboVoice.SelectedIndex, true, m_nSessionOffsetMs, ref nUniqueId);
+                        strText, ComboVoice.SelectedIndex, true, nOffsetMs, ref nUniqueId);
                 }
                 else if (strPathname.Length > 0)
                 {
@@ -199,7 +199,7 @@ namespace TracksBoard
                         strFriendlyName = m_strFilename;
                     }
                     nRet = m_audioApi.DisplayTracksBoard.ItemSpeechFromFileAdd(strFriendlyName, ComboTrack.SelectedIndex,
-                        strPathname, ComboVoice.SelectedIndex, true, m_nSessionOffsetMs, ref nUniqueId);
+                        strPathname, ComboVoice.SelectedIndex, true, nOffsetMs, ref nUniqueId);
                 }
                 else
                 {

@@ -126,11 +126,11 @@ namespace SoundComposer
 				if (TextSpeechString.Text.Length > 0) 					
 					err = m_audioApi1.SoundComposer.ItemSpeechFromStringAdd(TextFriendlyName.Text, 
 						ComboChannel.SelectedIndex, TextSpeechString.Text, 
-						ComboVoice.SelectedIndex, true, fAmpl, m_nSessionOffsetMs, ref nSpeechStreamId);
+						ComboVoice.SelectedIndex, true, fAmpl, nOffset, ref nSpeechStreamId);
 				else if (TextPathname.Text.Length > 0)
 					err = m_audioApi1.SoundComposer.ItemSpeechFromFileAdd(TextFriendlyName.Text, 
 						ComboChannel.SelectedIndex, TextPathname.Text, 
-						ComboVoice.SelectedIndex, true, fAmpl, m_nSessionOffsetMs, ref nSpeechStreamId);
+						ComboVoice.SelectedIndex, true, fAmpl, nOffset, ref nSpeechStreamId);
 				else {
 					MessageBox.Show("Please enter a string of text to speech or a pathname");
 					// CommandOK has DialogResult OK, so clicking it would close the form;
