@@ -55,6 +55,30 @@ namespace Tests
             return true;
         }
 
+        /// <summary>Runs an action that opens a modal dialog of type T, works in it once it shows,
+        /// then closes it if the work left it open.</summary>
+        public static void Dialog<T>(Action open, Action<T> inside) where T : Form
+        {
+            Exception failure = null;
+            bool done = false;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null || done) return;
+                done = true;
+                timer.Stop();
+                try { inside(f); }
+                catch (Exception e) { failure = e; }
+                if (f.Visible) f.Close();
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            if (failure != null) throw new Exception("in " + typeof(T).Name, failure);
+            Assert.True(done, typeof(T).Name + " did not open");
+        }
+
         /// <summary>Runs an action that may show message boxes; each one is answered and its text kept.</summary>
         public static List<string> Answering(Action action, DialogResult answer = DialogResult.OK)
         {
