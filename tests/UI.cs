@@ -57,14 +57,14 @@ namespace Tests
 
         /// <summary>Runs an action that opens a modal dialog of type T, works in it once it shows,
         /// then closes it if the work left it open.</summary>
-        public static void Dialog<T>(Action open, Action<T> inside) where T : Form
+        public static void Dialog<T>(Action open, Action<T> inside, string typeName = null) where T : Form
         {
             Exception failure = null;
             bool done = false;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName));
                 if (f == null || done) return;
                 done = true;
                 timer.Stop();
@@ -77,6 +77,16 @@ namespace Tests
             finally { timer.Stop(); timer.Dispose(); }
             if (failure != null) throw new Exception("in " + typeof(T).Name, failure);
             Assert.True(done, typeof(T).Name + " did not open");
+        }
+
+        /// <summary>Runs an action that opens a file dialog, and chooses the file in it.</summary>
+        public static void ChooseFile(Action open, string path)
+        {
+            Dialog<Form>(open, f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            }, "DialogForm");
         }
 
         /// <summary>Runs an action that may show message boxes; each one is answered and its text kept.</summary>
