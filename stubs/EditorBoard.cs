@@ -377,7 +377,7 @@ namespace AudioSoundEditorApi
         static readonly short[][] s_defaults =
         {
             new short[] { 33, 33, 66, 66 }, new short[] { 50, 5, 85, 40 }, new short[] { 30, 10, 70, 90 },
-            new short[] { 40, 0, 60, 100 }, new short[] { 33, 33, 66, 66 },
+            new short[] { 40, 0, 60, 100 },
         };
 
         public int Create(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, System.Drawing.Color colorBack)
@@ -403,16 +403,16 @@ namespace AudioSoundEditorApi
             if (flip) SetPoints(nId, d.Points[0], (short)(100 - d.Points[1]), d.Points[2], (short)(100 - d.Points[3]));
         }
 
-        /// <summary>Shows a curve type; a type other than custom takes its own control points.</summary>
+        /// <summary>Shows a curve type with its control points: a custom curve keeps the current
+        /// ones, another type takes its own.</summary>
         public void DisplayCurveType(int nId, enumVolumeCurves nCurve)
         {
             Designer d = Get(nId);
             if (d == null) return;
             d.Curve = nCurve;
-            if (nCurve == enumVolumeCurves.VOLUME_CURVE_CUSTOM) return;
-            short[] p = s_defaults[(int)nCurve];
-            bool fadeIn = d.Settings.bFadeIn;
-            SetPoints(nId, p[0], fadeIn ? p[1] : (short)(100 - p[1]), p[2], fadeIn ? p[3] : (short)(100 - p[3]));
+            short[] p = nCurve == enumVolumeCurves.VOLUME_CURVE_CUSTOM ? d.Points : s_defaults[(int)nCurve];
+            bool mirror = nCurve != enumVolumeCurves.VOLUME_CURVE_CUSTOM && !d.Settings.bFadeIn;
+            SetPoints(nId, p[0], mirror ? (short)(100 - p[1]) : p[1], p[2], mirror ? (short)(100 - p[3]) : p[3]);
         }
 
         public void SetPoints(int nId, short nLeftX, short nLeftY, short nRightX, short nRightY)
