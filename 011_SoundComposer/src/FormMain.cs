@@ -67,13 +67,12 @@ namespace SoundComposer
 			form.m_nUniqueId = nUniqueId;
 			form.m_nSessionOffsetMs = m_nSessionOffsetMs;
 			if (form.ShowDialog() == DialogResult.OK)
-				ListComposerItems();
+				ListComposerItems(nUniqueId == -1 ? -1 : ListItems.SelectedIndex);
 		}
 
-		/// <summary>Lists the composer's items, keeping the selection.</summary>
-		private void ListComposerItems()
+		/// <summary>Lists the composer's items and selects one, the newest when nSelected is -1.</summary>
+		private void ListComposerItems(int nSelected)
 		{
-			int nSelected = ListItems.SelectedIndex;
 			int nCount = 0;
 			m_audioApi1.SoundComposer.ItemsCountGet(ref nCount);
 			ListItems.Items.Clear();
