@@ -179,7 +179,8 @@ namespace AudioSoundRecorderApi
             switch (nFormat)
             {
                 case enumEncodingFormats.FORMAT_WMA:
-                    return "-c:a wmav2 -b:a " + (WMA.CBR > 0 ? WMA.CBR : 128000);
+                    // no encoder here for WMA lossless, professional and voice: writing them fails
+                    return WMA.Mode < 3 ? "-c:a wma" + new[] { "lossless", "pro", "voice" }[WMA.Mode] : "-c:a wmav2 -b:a " + (WMA.EncodeMode == enumWmaEncodeModes.WMA_ENCODE_CBR ? WMA.CBR : (int)(WMA.Quality * 1600));
                 case enumEncodingFormats.FORMAT_OGG:
                     return "-c:a libvorbis " + (OGG.EncodeMode == enumOggEncodeModes.OGG_ENCODE_QUALITY ? "-q:a " + OGG.Quality : "-b:a " + OGG.Bitrate);
                 case enumEncodingFormats.FORMAT_AAC:

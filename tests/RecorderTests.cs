@@ -84,6 +84,13 @@ namespace Tests
         }
 
         [Fact]
+        public void RecordsInTheFirstListedWmaMode()
+        {
+            Assert.StartsWith("Recording session saved", Record(1, "2")[0]);
+            Assert.Contains("bit_rate=128000", AudioFile.Run("ffprobe", "-v error -show_entries stream=bit_rate \"" + Home("SimpleRecord.wma") + "\""));
+        }
+
+        [Fact]
         public void ChannelCountOutsideTheFormatsRangeIsRefused()
         {
             Assert.Equal(new[] { "Please, enter a number between 1 and 8" }, Record(0, "0"));

@@ -1182,11 +1182,11 @@ public class Form1 : System.Windows.Forms.Form
 			m_nMaxChannels = 8;
 			break;
 		case AudioSoundRecorderApi.enumEncodingFormats.FORMAT_WMA:
-			m_audioRecorderAPI.EncodeFormats.WMA.EncodeMode = (AudioSoundRecorderApi.enumWmaEncodeModes)comboBoxEncodeModes.SelectedIndex;
+			m_audioRecorderAPI.EncodeFormats.WMA.EncodeMode = (AudioSoundRecorderApi.enumWmaEncodeModes)(comboBoxEncodeModes.SelectedIndex + 3);
 			// WMA quality and CBR are looked up for 44100 Hz stereo, whatever channel count is
 			// recorded.
 			m_audioRecorderAPI.EncodeFormats.WMA.Quality = (float)m_audioRecorderAPI.EncodeFormats.WMA.GetEncodingVBRQualityEx(44100, 2, 0);
-			m_audioRecorderAPI.EncodeFormats.WMA.CBR = (int)m_audioRecorderAPI.EncodeFormats.WMA.GetEncodingCBR(44100, 2, (AudioSoundRecorderApi.enumWmaEncodeModes)comboBoxEncodeModes.SelectedIndex, 0);
+			m_audioRecorderAPI.EncodeFormats.WMA.CBR = (int)m_audioRecorderAPI.EncodeFormats.WMA.GetEncodingCBR(44100, 2, (AudioSoundRecorderApi.enumWmaEncodeModes)(comboBoxEncodeModes.SelectedIndex + 3), 0);
 			m_nMaxChannels = 8;
 			break;
 		case AudioSoundRecorderApi.enumEncodingFormats.FORMAT_OGG:
