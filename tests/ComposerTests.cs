@@ -53,13 +53,7 @@ namespace Tests
         [Fact]
         public void OkWithNeitherTextNorFileKeepsTheDialogOpen()
         {
-            UI.Dialog<FormSpeech>(() => form.CommandAddSpeech.PerformClick(), d =>
-            {
-                d.TextSpeechString.Text = "";
-                Assert.Equal(new[] { "Please enter a string of text to speech or a pathname" }, UI.Answering(() => d.CommandOK.PerformClick()));
-                Assert.True(d.Visible);
-            });
-            Assert.Empty(form.ListItems.Items);
+            TracksBoardTests.AddingNothingIsRefused<FormSpeech>(() => form.CommandAddSpeech.PerformClick(), form.ListItems);
         }
 
         [Fact]

@@ -91,16 +91,22 @@ namespace Tests
             Assert.Equal(Path.GetFileName(file), board.ItemFriendlyNameGet(fromFile));
         }
 
+        /// <summary>OK in a speech dialog (of 006 or 011) with neither text nor file keeps it open.</summary>
+        internal static void AddingNothingIsRefused<T>(Action open, ListBox items) where T : Form
+        {
+            UI.Dialog<T>(open, d =>
+            {
+                UI.Get<TextBox>(d, "TextSpeechString").Text = "";
+                Assert.Equal(new[] { "Please enter a string of text to speech or a pathname" }, UI.Answering(() => UI.Click(d, "CommandOK")));
+                Assert.True(d.Visible);
+            });
+            Assert.Empty(items.Items);
+        }
+
         [Fact]
         public void OkWithNeitherTextNorFileKeepsTheDialogOpen()
         {
-            UI.Dialog<FormSpeech>(() => form.CommandAddSpeech.PerformClick(), d =>
-            {
-                d.TextSpeechString.Text = "";
-                Assert.Equal(new[] { "Please enter a string of text to speech or a pathname" }, UI.Answering(() => d.CommandOK.PerformClick()));
-                Assert.True(d.Visible);
-            });
-            Assert.Empty(form.ListItems.Items);
+            AddingNothingIsRefused<FormSpeech>(() => form.CommandAddSpeech.PerformClick(), form.ListItems);
         }
 
         [Fact]
