@@ -384,7 +384,6 @@ namespace AudioSoundEditorApi
         {
             Designer d = new Designer();
             d.Settings.bFadeIn = true;
-            d.Settings.colorCurve = System.Drawing.Color.Yellow;
             Array.Copy(s_defaults[0], d.Points, 4);
             m_designers[m_nextId] = d;
             return m_nextId++;

@@ -20,7 +20,7 @@ namespace AudioSoundEditorApi
         ERR_DSP_VOLUME_POINT_POSITION = -50,
     }
 
-    public enum enumOperationsWithPercentage { optDataWorkerDecoding, optEncoding, optNormalizing, optMixing }
+    public enum enumOperationsWithPercentage { optDataWorkerDecoding, optEncoding }
     public enum enumSoundEditCommands { CMD_NORMALIZATION_TO_TARGET }
     public enum enumPlaybackStatus { PLAYBACK_STATUS_STOPPED, PLAYBACK_STATUS_PLAYING, PLAYBACK_STATUS_PAUSED }
     public enum enumGraphicBarOrientations { GRAPHIC_BAR_HORIZONTAL, GRAPHIC_BAR_VERTICAL }
@@ -84,7 +84,6 @@ namespace AudioSoundEditorApi
     public struct CURVE_DESIGNER_SETTINGS
     {
         public bool bFadeIn;
-        public Color colorCurve;
     }
 
     public struct SPECTR_ENH_GENERAL_SETTINGS

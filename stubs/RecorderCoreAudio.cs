@@ -156,12 +156,12 @@ namespace AudioSoundRecorderApi
             return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
         }
 
-        /// <summary>The volume on the linear scale (0-100) or in dB, with the endpoint's dB range.</summary>
+        /// <summary>The volume on the linear scale (0-100), with the endpoint's dB range.</summary>
         public enumErrorCodes MasterVolumeGet(enumCoreAudioDataFlows nFlow, short nDevice, enumVolumeScales nScale, ref float fLevel, ref float fMinDb, ref float fMaxDb, ref float fDbStep)
         {
             Endpoint e = Get(nFlow, nDevice);
             if (e == null) return enumErrorCodes.ERR_INVALID_DEVICE;
-            fLevel = nScale == enumVolumeScales.VOLUMESCALE_DB ? MinDb + (MaxDb - MinDb) * e.Volume / 100 : e.Volume;
+            fLevel = e.Volume;
             fMinDb = MinDb; fMaxDb = MaxDb; fDbStep = DbStep;
             return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
         }
@@ -170,8 +170,7 @@ namespace AudioSoundRecorderApi
         {
             Endpoint e = Get(nFlow, nDevice);
             if (e == null) return enumErrorCodes.ERR_INVALID_DEVICE;
-            float linear = nScale == enumVolumeScales.VOLUMESCALE_DB ? (fLevel - MinDb) * 100 / (MaxDb - MinDb) : fLevel;
-            e.Volume = Math.Max(0, Math.Min(100, linear));
+            e.Volume = Math.Max(0, Math.Min(100, fLevel));
             Raise(enumCoreAudioEvents.CoreAudio_DEVICE_TOPOLOGY_CHANGED, nDevice, (int)nFlow, 0);
             return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
         }

@@ -42,7 +42,7 @@ namespace AudioSoundRecorderApi
     }
 
     public enum enumDriverTypes { DRIVER_DIRECTSOUND, DRIVER_ASIO }
-    public enum enumVolumeScales { VOLUMESCALE_INITIAL = 0, CoreAudio_DirectLinearScale = 0, VOLUMESCALE_DB = 1 }
+    public enum enumVolumeScales { VOLUMESCALE_INITIAL = 0, CoreAudio_DirectLinearScale = 0 }
     public enum enumAsioChannelModes { ASIOCHANNELMODE_ALLINPUTCHANNELS, ASIOCHANNELMODE_MONO, ASIOCHANNELMODE_STEREO }
     public enum enumAsioRecordMonoToStereoMode { ASIORECORDMODE_NORMAL, ASIORECORDMODE_MONO_TO_STEREO }
     public enum enumResampleModes { RESAMPLE_NONE, RESAMPLE_CUSTOM }
