@@ -180,24 +180,17 @@ namespace AudioSoundEditorApi
             Sound s = m_sound;
             if (m_status != enumPlaybackStatus.PLAYBACK_STATUS_PLAYING || s == null) return;
             long pos = GetPlaybackPosition();
-            try
+            if (pos >= (long)s.DurationMs)
             {
-                if (pos >= (long)s.DurationMs)
-                {
-                    StopSound();
-                    CallbackSoundPlaybackDone done = m_callbackDone;
-                    if (done != null) done();
-                    return;
-                }
-                int frame = (int)(pos * s.Rate / 1000), window = s.Rate / 20;
-                CallbackVuMeterValueChange vu = m_callbackVu;
-                if (vu != null)
-                    vu((short)(s.Peak(0, frame, frame + window) * 32767), (short)(s.Peak(Math.Min(1, s.Channels - 1), frame, frame + window) * 32767));
+                StopSound();
+                CallbackSoundPlaybackDone done = m_callbackDone;
+                if (done != null) Callback.Deliver(() => done());
+                return;
             }
-            catch (InvalidOperationException)
-            {
-                // the window that took the callback has closed meanwhile
-            }
+            int frame = (int)(pos * s.Rate / 1000), window = s.Rate / 20;
+            CallbackVuMeterValueChange vu = m_callbackVu;
+            if (vu != null)
+                Callback.Deliver(() => vu((short)(s.Peak(0, frame, frame + window) * 32767), (short)(s.Peak(Math.Min(1, s.Channels - 1), frame, frame + window) * 32767)));
         }
 
         // ---- speech voices, from espeak-ng ----

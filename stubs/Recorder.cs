@@ -161,14 +161,7 @@ namespace AudioSoundRecorderApi
         internal void Raise(enumRecorderEvents nEvent, int nData1 = 0, int nData2 = 0, int nDataLow3 = 0, long nData4 = 0)
         {
             CallbackForRecorderEvents cb = m_callbackEvents;
-            try
-            {
-                if (cb != null) cb(nEvent, nData1, nData2, 0, nDataLow3, (int)(nData4 >> 32), (int)(nData4 & 0xFFFFFFFF));
-            }
-            catch (InvalidOperationException)
-            {
-                // the window that took the event has closed meanwhile
-            }
+            if (cb != null) Callback.Deliver(() => cb(nEvent, nData1, nData2, 0, nDataLow3, (int)(nData4 >> 32), (int)(nData4 & 0xFFFFFFFF)));
         }
 
         InputDevice Input(short nDevice) { return nDevice >= 0 && nDevice < m_devices.Count ? m_devices[nDevice] : null; }
@@ -210,7 +203,6 @@ namespace AudioSoundRecorderApi
             public bool Monitor;
             public long Frames;
             public List<float> Data = new List<float>();
-            public float[] Peaks;
             public Stopwatch Clock = Stopwatch.StartNew();
             public Timer Timer;
         }
@@ -239,7 +231,7 @@ namespace AudioSoundRecorderApi
             if (nFirst < 0 || nChannels < 1 || nFirst + nChannels > d.Channels.Length) return LastError = enumErrorCodes.ERR_INVALID_CHANNELS;
             bool bMonitor = EncodeFormats.ForRecording == enumEncodingFormats.NOT_ENCODED && string.IsNullOrEmpty(strPathname);
             if (!bMonitor && string.IsNullOrEmpty(strPathname)) return LastError = enumErrorCodes.ERR_CANNOT_WRITE_FILE;
-            Recording r = new Recording { Device = d, First = nFirst, Channels = nChannels, Path = strPathname, Monitor = bMonitor, Peaks = new float[nChannels] };
+            Recording r = new Recording { Device = d, First = nFirst, Channels = nChannels, Path = strPathname, Monitor = bMonitor };
             lock (m_sync) m_recording = r;
             Raise(bMonitor ? enumRecorderEvents.MONITORING_STARTED : enumRecorderEvents.EV_RECORDINGSTARTED);
             r.Timer = new Timer(Tick, r, 50, 50);
@@ -265,7 +257,6 @@ namespace AudioSoundRecorderApi
                         peaks[c] = Math.Max(peaks[c], Math.Abs(v));
                         if (!r.Monitor) r.Data.Add(v);
                     }
-                r.Peaks = peaks;
                 m_lastPeaks = peaks;
                 nDurationMs = r.Frames * 1000 / r.Rate;
                 nSize = r.Frames * r.Channels * 2;
@@ -278,11 +269,7 @@ namespace AudioSoundRecorderApi
                 Raise(enumRecorderEvents.EV_RECORDSIZECHANGE, nData4: nSize);
             }
             CallbackVuMeterValueChange vu = m_callbackVu;
-            try
-            {
-                if (vu != null && m_recording == r) vu(nLeft, nRight);
-            }
-            catch (InvalidOperationException) { }
+            if (vu != null && m_recording == r) Callback.Deliver(() => vu(nLeft, nRight));
         }
 
         /// <summary>Each recorded channel's latest peak, in percent of full scale.</summary>

@@ -270,14 +270,7 @@ namespace AudioSoundRecorderApi
         void Raise(enumCoreAudioEvents nEvent, int nData1, int nData2, int nData3)
         {
             CallbackForCoreAudioEvents cb = m_callback;
-            try
-            {
-                if (cb != null) cb(nEvent, nData1, nData2, nData3);
-            }
-            catch (InvalidOperationException)
-            {
-                // the window that took the event has closed meanwhile
-            }
+            if (cb != null) AudioApiStandIn.Callback.Deliver(() => cb(nEvent, nData1, nData2, nData3));
         }
     }
 

@@ -226,6 +226,17 @@ namespace AudioApiStandIn
         }
     }
 
+    internal static class Callback
+    {
+        /// <summary>Raises a program's callback from a worker; a window that took it and has
+        /// closed meanwhile is passed over.</summary>
+        public static void Deliver(Action callback)
+        {
+            try { callback(); }
+            catch (InvalidOperationException) { }
+        }
+    }
+
     internal static class TimeText
     {
         /// <summary>[hh:]mm:ss[.fff] from milliseconds.</summary>
