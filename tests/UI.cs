@@ -84,8 +84,7 @@ namespace Tests
         {
             Dialog<Form>(open, f =>
             {
-                // Mono's file dialog hangs when closed while it still makes thumbnails of pictures
-                Wait(() => false, 500);
+                Wait(() => false, 300);
                 f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             }, "DialogForm");

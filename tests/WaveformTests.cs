@@ -91,7 +91,10 @@ namespace Tests
         [Fact]
         public void BuddyPictureIsAddedThenModified()
         {
-            string png = AudioFile.TempFile(".png");
+            // in a folder of its own, which the file dialog does not show when it opens: Mono's
+            // file dialog hangs when it closes while making thumbnails of the pictures it shows
+            string folder = AudioFile.TempFile(""), png = System.IO.Path.Combine(folder, "buddy.png");
+            System.IO.Directory.CreateDirectory(folder);
             using (Bitmap b = new Bitmap(24, 16))
             {
                 b.SetPixel(0, 0, Teal);
@@ -118,7 +121,7 @@ namespace Tests
                 Assert.Equal(Teal.ToArgb(), Get<Label>(d, "labelTranspColor").BackColor.ToArgb());
                 Assert.True(Get<RadioButton>(d, "radioButtonCM").Checked);
             });
-            System.IO.File.Delete(png);
+            System.IO.Directory.Delete(folder, true);
         }
 
         [Fact]
