@@ -92,6 +92,9 @@ namespace AudioSoundEditorApi
 
         internal Item Get(int nUniqueId) { Item item; return m_items.TryGetValue(nUniqueId, out item) ? item : null; }
 
+        /// <summary>The error code of a call on an item or volume point: none when it was found.</summary>
+        internal static enumErrorCodes Found(object item) { return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
+
         internal enumErrorCodes Add(Item item, ref int nUniqueId)
         {
             if (item.Sound == null && !item.Speak()) return enumErrorCodes.ERR_SPEECH_FAILED;
@@ -137,21 +140,21 @@ namespace AudioSoundEditorApi
         {
             Item item = Get(nUniqueId);
             if (item != null) nVoice = item.Voice;
-            return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR;
+            return Found(item);
         }
 
         public enumErrorCodes ItemAmplitudeGet(int nUniqueId, ref float fAmplitude)
         {
             Item item = Get(nUniqueId);
             if (item != null) fAmplitude = item.Amplitude;
-            return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR;
+            return Found(item);
         }
 
         public enumErrorCodes ItemOffsetGet(int nUniqueId, ref int nOffsetMs)
         {
             Item item = Get(nUniqueId);
             if (item != null) nOffsetMs = item.OffsetMs;
-            return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR;
+            return Found(item);
         }
 
         public enumErrorCodes ItemOffsetSet(int nUniqueId, int nOffsetMs) { return With(nUniqueId, i => i.OffsetMs = Math.Max(0, nOffsetMs)); }
@@ -196,9 +199,8 @@ namespace AudioSoundEditorApi
         public enumErrorCodes ItemAmplitudeSet(int nUniqueId, float fAmplitude, bool bRefresh)
         {
             Item item = Get(nUniqueId);
-            if (item == null) return enumErrorCodes.ERR_INVALID_ITEM;
-            item.Amplitude = fAmplitude;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            if (item != null) item.Amplitude = fAmplitude;
+            return Found(item);
         }
 
         public enumErrorCodes ItemTrackGet(int nUniqueId, ref int nTrack) { Item i = Get(nUniqueId); if (i != null) nTrack = i.Track; return Found(i); }
@@ -207,8 +209,6 @@ namespace AudioSoundEditorApi
         public enumErrorCodes ItemMuteStateSet(int nUniqueId, bool bMuted) { Item i = Get(nUniqueId); if (i != null) i.Mute = bMuted; return Found(i); }
         public enumErrorCodes ItemSpeakerGet(int nUniqueId, ref enumSpeakers nSpeaker) { Item i = Get(nUniqueId); if (i != null) nSpeaker = i.Speaker; return Found(i); }
         public enumErrorCodes ItemSpeakerSet(int nUniqueId, enumSpeakers nSpeaker) { Item i = Get(nUniqueId); if (i != null) i.Speaker = nSpeaker; return Found(i); }
-
-        static enumErrorCodes Found(object item) { return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
 
         /// <summary>Channels of a speaker in the session's layout: front left and right, then (from 6
         /// speakers) center and LFE, then rear left and right, then (8) rear center left and right.</summary>
@@ -349,9 +349,9 @@ namespace AudioSoundEditorApi
         /// <summary>The unique id of the item at an index, in the order the items were added; -1 past the end.</summary>
         public int ItemUniqueIdGet(int nIndex) { return nIndex >= 0 && nIndex < m_items.Count ? m_items.Keys.OrderBy(k => k).ElementAt(nIndex) : -1; }
 
-        public enumErrorCodes ItemAmplitudeSet(int nUniqueId, float fAmplitude) { Item i = Get(nUniqueId); if (i != null) i.Amplitude = fAmplitude; return i == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
-        public enumErrorCodes ItemChannelGet(int nUniqueId, ref int nChannel) { Item i = Get(nUniqueId); if (i != null) nChannel = i.Track; return i == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
-        public enumErrorCodes ItemChannelSet(int nUniqueId, int nChannel) { Item i = Get(nUniqueId); if (i != null) i.Track = nChannel; return i == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
+        public enumErrorCodes ItemAmplitudeSet(int nUniqueId, float fAmplitude) { Item i = Get(nUniqueId); if (i != null) i.Amplitude = fAmplitude; return Found(i); }
+        public enumErrorCodes ItemChannelGet(int nUniqueId, ref int nChannel) { Item i = Get(nUniqueId); if (i != null) nChannel = i.Track; return Found(i); }
+        public enumErrorCodes ItemChannelSet(int nUniqueId, int nChannel) { Item i = Get(nUniqueId); if (i != null) i.Track = nChannel; return Found(i); }
 
         /// <summary>Writes the composition: each item on its channel, at the frequency and channels
         /// given, in the format of EncodeFormats.FormatToUse.</summary>
