@@ -1,8 +1,8 @@
 // Stand-in for the outside audio library, namespace AudioSoundEditorApi: the tracks board, the sound
 // composer and the curve designer. Items are kept in memory (speech synthesized by espeak-ng, raw PCM
 // files read as given); exporting mixes the items that are not muted at their offsets, with their
-// amplitude and volume points, onto the channels their speaker or channel routes them to. The curve
-// designer draws nothing: it keeps its settings and control points.
+// amplitude, volume points and fade curves, onto the channels their speaker or channel routes them to.
+// The curve designer draws nothing: it keeps its settings and control points.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,7 +46,7 @@ namespace AudioSoundEditorApi
             return true;
         }
 
-        /// <summary>Gain at a time of the item: a straight line from one point's amplitude to the next.</summary>
+        /// <summary>Gain at a time of the item: from one point's amplitude to the next along the curve of the first.</summary>
         public float Gain(double ms)
         {
             if (Points.Count == 0) return Amplitude;
@@ -56,7 +56,7 @@ namespace AudioSoundEditorApi
                 {
                     VolumePoint a = Points[i - 1], b = Points[i];
                     double t = (ms - a.PositionMs) / Math.Max(1, b.PositionMs - a.PositionMs);
-                    return (float)(Amplitude * (a.Amplitude + (b.Amplitude - a.Amplitude) * t));
+                    return (float)(Amplitude * (a.Amplitude + (b.Amplitude - a.Amplitude) * CurveDesigner.Progress(a, a.Amplitude < b.Amplitude, t)));
                 }
             return Amplitude * Points[Points.Count - 1].Amplitude;
         }
@@ -379,6 +379,20 @@ namespace AudioSoundEditorApi
             new short[] { 33, 33, 66, 66 }, new short[] { 50, 5, 85, 40 }, new short[] { 30, 10, 70, 90 },
             new short[] { 40, 0, 60, 100 },
         };
+
+        /// <summary>How far a fade has gone at the part t of its length: the curve from (0,0) to (100,100)
+        /// through the point's control points as a fade-in shows them (a custom fade-out's are mirrored back).</summary>
+        internal static double Progress(VolumePoint p, bool bFadeIn, double t)
+        {
+            short[] c = p.Curve != enumVolumeCurves.VOLUME_CURVE_CUSTOM ? s_defaults[(int)p.Curve]
+                : new[] { p.LeftX, bFadeIn ? p.LeftY : (short)(100 - p.LeftY), p.RightX, bFadeIn ? p.RightY : (short)(100 - p.RightY) };
+            double lo = 0, hi = 1;
+            for (int n = 0; n < 30; n++)
+                if (Bezier(c[0], c[2], (lo + hi) / 2) < t) lo = (lo + hi) / 2; else hi = (lo + hi) / 2;
+            return Bezier(c[1], c[3], (lo + hi) / 2);
+        }
+
+        static double Bezier(short p1, short p2, double u) { return 3 * (1 - u) * u * ((1 - u) * p1 + u * p2) / 100 + u * u * u; }
 
         public int Create(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, System.Drawing.Color colorBack)
         {

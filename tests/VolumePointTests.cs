@@ -135,6 +135,12 @@ namespace Tests
             Assert.InRange(s.DurationMs, 990, 1010);
             Assert.InRange(s.Peak(0, (int)(0.2 * s.Rate), (int)(0.3 * s.Rate)), 0.13, 0.16);
             Assert.InRange(s.Peak(0, (int)(0.7 * s.Rate), (int)(0.8 * s.Rate)), 0.38, 0.41);
+            Assert.InRange(s.Peak(0, (int)(0.49 * s.Rate), (int)(0.51 * s.Rate)), 0.24, 0.26);
+            // an exponential fade rises slowly first: halfway it is at about a fifth of the way
+            Point(0, d => { d.OptionFadeExp.PerformClick(); d.CommandOK.PerformClick(); });
+            board.Export(0);
+            s = AudioFile.ReadWav(TracksBoardTests.Home("TracksBoard.wav"));
+            Assert.InRange(s.Peak(0, (int)(0.49 * s.Rate), (int)(0.51 * s.Rate)), 0.08, 0.11);
         }
 
         [Fact]
