@@ -227,7 +227,7 @@ public class Form1 : System.Windows.Forms.Form
         // 
         this.labelSize.Location = new System.Drawing.Point(24, 128);
         this.labelSize.Name = "labelSize";
-        this.labelSize.Size = new System.Drawing.Size(240, 12);
+        this.labelSize.Size = new System.Drawing.Size(240, 16);
         this.labelSize.TabIndex = 75;
         this.labelSize.Text = "Recording size in bytes: 0";
         this.labelSize.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
