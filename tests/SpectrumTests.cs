@@ -140,6 +140,11 @@ namespace Tests
             {
                 Assert.Equal("1", d.TextLineWidth.Text);
                 d.LabelLineColor.BackColor = Color.Red;
+                d.TextLineWidth.Text = "0";
+                bool closed = false;
+                d.FormClosed += delegate { closed = true; };
+                Assert.Equal(new[] { "Please, enter a line width higher than 0" }, UI.Answering(() => d.CommandOK.PerformClick()));
+                Assert.False(closed);
                 d.TextLineWidth.Text = "3";
                 d.CheckFilled.Checked = true;
                 d.CommandOK.PerformClick();

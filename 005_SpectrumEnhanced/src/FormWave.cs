@@ -53,7 +53,6 @@ namespace SpectrumEnhanced
             this.CheckFilled.Location = new System.Drawing.Point(16, 80);
             this.CheckFilled.Size = new System.Drawing.Size(200, 20);
             this.CheckFilled.Text = "Filled waveform";
-            this.CommandOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.CommandOK.Location = new System.Drawing.Point(16, 114);
             this.CommandOK.Size = new System.Drawing.Size(96, 28);
             this.CommandOK.Text = "OK";
@@ -95,7 +94,6 @@ namespace SpectrumEnhanced
             if (!Int16.TryParse(TextLineWidth.Text, out nWidth) || nWidth < 1)
             {
                 MessageBox.Show("Please, enter a line width higher than 0");
-                DialogResult = DialogResult.None;
                 return;
             }
             SPECTR_ENH_WAVE_SETTINGS settings = new SPECTR_ENH_WAVE_SETTINGS();
