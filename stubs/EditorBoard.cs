@@ -386,10 +386,10 @@ namespace AudioSoundEditorApi
         {
             short[] c = p.Curve != enumVolumeCurves.VOLUME_CURVE_CUSTOM ? s_defaults[(int)p.Curve]
                 : new[] { p.LeftX, bFadeIn ? p.LeftY : (short)(100 - p.LeftY), p.RightX, bFadeIn ? p.RightY : (short)(100 - p.RightY) };
-            double lo = 0, hi = 1;
-            for (int n = 0; n < 30; n++)
-                if (Bezier(c[0], c[2], (lo + hi) / 2) < t) lo = (lo + hi) / 2; else hi = (lo + hi) / 2;
-            return Bezier(c[1], c[3], (lo + hi) / 2);
+            double lo = 0, hi = 1, u = 0.5;
+            for (int n = 0; n < 30; n++, u = (lo + hi) / 2)
+                if (Bezier(c[0], c[2], u) < t) lo = u; else hi = u;
+            return Bezier(c[1], c[3], u);
         }
 
         static double Bezier(short p1, short p2, double u) { return 3 * (1 - u) * u * ((1 - u) * p1 + u * p2) / 100 + u * u * u; }
