@@ -54,6 +54,10 @@ namespace Tests
             {
                 Assert.Equal("100", d.TextAmplitude.Text);
                 Assert.True(d.OptionFadeLinear.Checked && d.FrameCurves.Visible);
+                d.TextAmplitude.Text = "";
+                d.CommandVerify.PerformClick();
+                Assert.Equal(new[] { "Please, enter a valid amplitude in percentage" }, UI.Answering(() => d.CommandOK.PerformClick()));
+                Assert.True(d.Visible);
                 d.TextAmplitude.Text = "50";
                 d.OptionFadeExp.PerformClick();
                 d.CommandOK.PerformClick();

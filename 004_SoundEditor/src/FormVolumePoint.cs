@@ -152,7 +152,14 @@ namespace SoundEditor
         private void CommandOK_Click(object sender, EventArgs e)
         {
             // position
-            int nPosition = Convert.ToInt32(TextOffset.Text);
+            int nPosition;
+            if (!Int32.TryParse(TextOffset.Text, out nPosition))
+            {
+                TextOffset.Focus();
+                TextOffset.SelectAll();
+                MessageBox.Show("Please, enter a valid offset in milliseconds");
+                return;
+            }
 
             AudioSoundEditorApi.enumErrorCodes ret = m_audioApiUtil.DisplayTracksBoard.ItemVolumePointPositionSet(m_nUniqueId, m_nIndex, nPosition, false);
             // Only this error code prompts the user. Choosing No leaves the dialog open with
@@ -164,7 +171,14 @@ namespace SoundEditor
                     return;
             }
             // amplitude
-            float amplitude = Convert.ToSingle(TextAmplitude.Text);
+            float amplitude;
+            if (!Single.TryParse(TextAmplitude.Text, out amplitude))
+            {
+                TextAmplitude.Focus();
+                TextAmplitude.SelectAll();
+                MessageBox.Show("Please, enter a valid amplitude in percentage");
+                return;
+            }
             // Converts the percentage back to a fraction, so 150 becomes 1.5.
             m_audioApiUtil.DisplayTracksBoard.ItemVolumePointAmplitudeSet(m_nUniqueId, m_nIndex, amplitude / 100, false);
 
@@ -205,8 +219,11 @@ namespace SoundEditor
 			m_audioApiUtil.DisplayTracksBoard.ItemVolumePointCountGet(m_nUniqueId, ref numVolumePoints);
 			
             // Uses the edited amplitude rather than the stored one, so the fade direction reflects
-            // what the user has typed.
-            float amplitude = Convert.ToSingle(TextAmplitude.Text) / 100;
+            // what the user has typed. Text that is no number leaves nothing to verify.
+            float amplitude;
+            if (!Single.TryParse(TextAmplitude.Text, out amplitude))
+                return;
+            amplitude /= 100;
 			
 			bool bFadeIn;
             float nextAmplitude = 0.0f;
