@@ -98,6 +98,7 @@ namespace Tests
         [Fact]
         public void ResizingMovesTheSpectrumAndTheBars()
         {
+            Assert.True(Control.FromHandle(api.DisplaySpectrumEnh.m_hWndParent).Visible);
             form.ClientSize = new Size(800, 500);
             Assert.Equal(new Rectangle(0, 0, 800 - form.PictureSpectrum.Left, 500 - form.PictureSpectrum.Top), api.DisplaySpectrumEnh.m_bounds);
             Assert.Equal(500 - form.PictureSpectrum.Top, api.GraphicBarsManager.Find(UI.Get<IntPtr>(form, "m_hWndVuMeterLeft")).Bounds.Height);

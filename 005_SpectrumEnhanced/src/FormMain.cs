@@ -119,7 +119,7 @@ namespace SpectrumEnhanced
 			this.PictureSpectrum.Size = new System.Drawing.Size(635, 249);
 			this.PictureSpectrum.TabIndex = 24;
 			this.PictureSpectrum.TabStop = false;
-			this.PictureSpectrum.Visible = false;
+			this.PictureSpectrum.Visible = true;
 			// 
 			// PictureLeftChan
 			// 
