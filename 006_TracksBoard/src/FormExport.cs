@@ -84,7 +84,6 @@ namespace TracksBoard
 			this.CommandCancel.Click += new System.EventHandler(this.CommandCancel_Click);
 			this.CommandOK.BackColor = System.Drawing.SystemColors.Control;
 			this.CommandOK.Cursor = System.Windows.Forms.Cursors.Default;
-			this.CommandOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.CommandOK.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.CommandOK.Location = new System.Drawing.Point(30, 161);
 			this.CommandOK.Name = "CommandOK";
@@ -184,7 +183,8 @@ namespace TracksBoard
 					break;
 				case AudioSoundEditorApi.enumEncodingFormats.EF_MP3:
 					// MP3, AAC and AAC+ share this check. Answering No returns before any encoder
-					// setting is changed and before ExportToFile runs, so nothing is written.
+					// setting is changed and before ExportToFile runs, so nothing is written and the
+					// dialog stays open: OK sets no DialogResult of its own.
 					if (nChannelsNum > 2)
 					{
 						var result = MessageBox.Show("MP3 format doesn't come with multichannel support: do you want to downmix the session to stereo during the exporting phase?", "Export", System.Windows.Forms.MessageBoxButtons.YesNo);
@@ -253,7 +253,7 @@ namespace TracksBoard
 			// The output rate is always 44100 Hz, whatever format is chosen; only the channel
 			// count varies.
 			m_audioApi.DisplayTracksBoard.ExportToFile(44100, nChannelsNum, m_strExportPathname);
-			this.Close();
+			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 		}
 
 		private void CommandCancel_Click(System.Object sender, System.EventArgs e)
