@@ -74,12 +74,15 @@ namespace Tests
         public void AddsSpeechFromTextAtTheTypedOffsetAndFromAFile()
         {
             NewSession(3, 2);
-            int id = AddSpeech("Hello from the board", 2, "1500");
+            int id = AddSpeech("Hello from the board", 2, "1500", d => d.TextAmplitude.Text = "50");
             DisplayTracksBoard board = UI.Get<AudioSoundEditorApi.AudioSoundEditorApi>(form, "m_audioApi").DisplayTracksBoard;
             int track = 0, offset = 0;
+            float amplitude = 0;
             board.ItemTrackGet(id, ref track);
             board.ItemOffsetGet(id, ref offset);
+            board.ItemAmplitudeGet(id, ref amplitude);
             Assert.Equal(new[] { 2, 1500 }, new[] { track, offset });
+            Assert.Equal(0.5f, amplitude);
             Assert.Equal(id + " Hello from the board", form.ListItems.SelectedItem);
 
             string file = AudioFile.TempFile(".txt");
@@ -91,14 +94,23 @@ namespace Tests
             Assert.Equal(Path.GetFileName(file), board.ItemFriendlyNameGet(fromFile));
         }
 
-        /// <summary>OK in a speech dialog (of 006 or 011) with neither text nor file keeps it open.</summary>
+        /// <summary>OK in a speech dialog (of 006 or 011) with neither text nor file, or with an
+        /// empty amplitude or offset, keeps it open.</summary>
         internal static void AddingNothingIsRefused<T>(Action open, ListBox items) where T : Form
         {
             UI.Dialog<T>(open, d =>
             {
+                bool closed = false;
+                d.FormClosed += delegate { closed = true; };
+                UI.Get<TextBox>(d, "TextAmplitude").Text = "";
+                Assert.Equal(new[] { "Please, enter a valid amplitude in percentage" }, UI.Answering(() => UI.Click(d, "CommandOK")));
+                UI.Get<TextBox>(d, "TextAmplitude").Text = "100";
+                UI.Get<TextBox>(d, "TextOffset").Text = "";
+                Assert.Equal(new[] { "Please, enter a valid offset in milliseconds" }, UI.Answering(() => UI.Click(d, "CommandOK")));
+                UI.Get<TextBox>(d, "TextOffset").Text = "0";
                 UI.Get<TextBox>(d, "TextSpeechString").Text = "";
                 Assert.Equal(new[] { "Please enter a string of text to speech or a pathname" }, UI.Answering(() => UI.Click(d, "CommandOK")));
-                Assert.True(d.Visible);
+                Assert.False(closed);
             });
             Assert.Empty(items.Items);
         }
@@ -176,7 +188,14 @@ namespace Tests
             NewSession(1, 4);
             AddSpeech("Downmix", 0, "0");
             File.Delete(Home("TracksBoard.mp3"));
-            Assert.Single(Export(1, DialogResult.No));
+            UI.Dialog<FormExport>(() => form.CommandExport.PerformClick(), d =>
+            {
+                bool closed = false;
+                d.FormClosed += delegate { closed = true; };
+                d.ComboFormats.SelectedIndex = 1;
+                Assert.Single(UI.Answering(() => d.CommandOK.PerformClick(), DialogResult.No));
+                Assert.False(closed);
+            });
             Assert.False(File.Exists(Home("TracksBoard.mp3")));
             Assert.Single(Export(1, DialogResult.Yes));
             Assert.Equal(2, AudioFile.Load(Home("TracksBoard.mp3")).Channels);

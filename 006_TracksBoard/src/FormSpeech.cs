@@ -22,7 +22,6 @@ namespace TracksBoard
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         public static extern int GetWindowLong(IntPtr window, int index);
 
-        string m_strFilename = "";
         /// <summary>
         /// The caller sets m_audioApi, m_nSessionTracks, m_nSessionOffsetMs and m_nUniqueId before
         /// the dialog loads.
@@ -148,9 +147,6 @@ namespace TracksBoard
             {
                 return;
             }
-            // SafeFileName is the name without its folder. It becomes the friendly name when none
-            // is entered.
-            m_strFilename = openFileDialog1.SafeFileName;
             TextPathname.Text = openFileDialog1.FileName;
             TextSpeechString.Text = "";
         }
@@ -158,10 +154,24 @@ namespace TracksBoard
         {
             // The box holds a percentage and the item takes a factor, for example "100" becomes
             // 1.0 and "50" becomes 0.5. Load does the reverse by multiplying by 100.
-            float fltAmplitude = System.Convert.ToSingle(TextAmplitude.Text) / 100;
-            // Convert throws FormatException on empty or non-numeric text, and OverflowException
-            // on values beyond the Int32 range.
-            int nOffsetMs = System.Convert.ToInt32(TextOffset.Text);
+            float fltAmplitude;
+            if (!float.TryParse(TextAmplitude.Text, out fltAmplitude))
+            {
+                TextAmplitude.Focus();
+                TextAmplitude.SelectAll();
+                MessageBox.Show("Please, enter a valid amplitude in percentage");
+                return;
+            }
+            fltAmplitude /= 100;
+            // Empty or non-numeric text, or a value beyond the Int32 range, keeps the dialog open.
+            int nOffsetMs;
+            if (!int.TryParse(TextOffset.Text, out nOffsetMs))
+            {
+                TextOffset.Focus();
+                TextOffset.SelectAll();
+                MessageBox.Show("Please, enter a valid offset in milliseconds");
+                return;
+            }
 
             int nUniqueId = 0;
             string strFriendlyName = TextFriendlyName.Text;
@@ -194,9 +204,10 @@ namespace TracksBoard
                 }
                 else if (strPathname.Length > 0)
                 {
+                    // The file's name without its folder, whether browsed or typed.
                     if (TextFriendlyName.Text == "")
                     {
-                        strFriendlyName = m_strFilename;
+                        strFriendlyName = System.IO.Path.GetFileName(strPathname);
                     }
                     nRet = m_audioApi.DisplayTracksBoard.ItemSpeechFromFileAdd(strFriendlyName, ComboTrack.SelectedIndex,
                         strPathname, ComboVoice.SelectedIndex, true, nOffsetMs, ref nUniqueId);
@@ -204,23 +215,21 @@ namespace TracksBoard
                 else
                 {
                     MessageBox.Show("Please enter a string of text to speech or a pathname");
-                    // The OK button carries DialogResult.OK, which would close the dialog.
-                    // Resetting it to None keeps the dialog open so the user can correct the
-                    // input.
-                    this.DialogResult = DialogResult.None;
+                    // OK sets no DialogResult of its own, so returning keeps the dialog open for
+                    // the user to correct the input.
                     return;
                 }
                 if (nRet == AudioSoundEditorApi.enumErrorCodes.NoError)
                 {
                     m_nUniqueId = nUniqueId;		//this public member will be read by the calling window
+                    m_audioApi.DisplayTracksBoard.ItemAmplitudeSet(m_nUniqueId, fltAmplitude, false);
                     m_audioApi.DisplayTracksBoard.ItemMuteStateSet(m_nUniqueId, checkBoxMuted.Checked);
                     m_audioApi.DisplayTracksBoard.ItemSpeakerSet(m_nUniqueId, m_nSpeaker);
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
                 }
                 else
                 {
                     MessageBox.Show("Cannot create the stream due to error " + nRet);
-                    this.DialogResult = DialogResult.None;
                 }
             }
             else
@@ -237,7 +246,6 @@ namespace TracksBoard
                     else
                     {
                         MessageBox.Show("Please enter a string of text to speech");
-                        this.DialogResult = DialogResult.None;
                         return;
                     }
                 }
@@ -250,7 +258,6 @@ namespace TracksBoard
                     else
                     {
                         MessageBox.Show("Please enter a valid pathname");
-                        this.DialogResult = DialogResult.None;
                         return;
                     }
                 }
@@ -260,7 +267,7 @@ namespace TracksBoard
                 m_audioApi.DisplayTracksBoard.ItemOffsetSet(m_nUniqueId, nOffsetMs);
                 m_audioApi.DisplayTracksBoard.ItemMuteStateSet(m_nUniqueId, checkBoxMuted.Checked);
                 m_audioApi.DisplayTracksBoard.ItemSpeakerSet(m_nUniqueId, m_nSpeaker);
-                this.Close();
+                this.DialogResult = DialogResult.OK;
             }
         }
         private void CommandCancel_Click(System.Object sender, System.EventArgs e)
@@ -407,7 +414,6 @@ namespace TracksBoard
             // 
             this.CommandOK.BackColor = System.Drawing.SystemColors.Control;
             this.CommandOK.Cursor = System.Windows.Forms.Cursors.Default;
-            this.CommandOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.CommandOK.ForeColor = System.Drawing.SystemColors.ControlText;
             this.CommandOK.Location = new System.Drawing.Point(219, 319);
             this.CommandOK.Name = "CommandOK";

@@ -113,9 +113,22 @@ namespace SoundComposer
 		private void CommandOK_Click(System.Object eventSender, System.EventArgs eventArgs)
 		{			
 			// The box holds a percentage and the API takes a factor, e.g. "50" becomes 0.5. Both
-			// boxes must hold numbers, or Convert throws a FormatException.
-			float fAmpl = System.Convert.ToSingle(TextAmplitude.Text) /100;
-			int nOffset = System.Convert.ToInt32(TextOffset.Text);	
+			// boxes must hold numbers, or the dialog stays open.
+			float fAmpl;
+			if (!float.TryParse(TextAmplitude.Text, out fAmpl)) {
+				TextAmplitude.Focus();
+				TextAmplitude.SelectAll();
+				MessageBox.Show("Please, enter a valid amplitude in percentage");
+				return;
+			}
+			fAmpl /= 100;
+			int nOffset;
+			if (!int.TryParse(TextOffset.Text, out nOffset)) {
+				TextOffset.Focus();
+				TextOffset.SelectAll();
+				MessageBox.Show("Please, enter a valid offset in milliseconds");
+				return;
+			}
 			int nSpeechStreamId = 0;
 			
 			if (m_nUniqueId == -1) {
@@ -133,18 +146,16 @@ namespace SoundComposer
 						ComboVoice.SelectedIndex, true, fAmpl, nOffset, ref nSpeechStreamId);
 				else {
 					MessageBox.Show("Please enter a string of text to speech or a pathname");
-					// CommandOK has DialogResult OK, so clicking it would close the form;
-					// resetting to None keeps the dialog open so the user can correct the input.
-					DialogResult = System.Windows.Forms.DialogResult.None;
+					// CommandOK sets no DialogResult of its own, so returning keeps the dialog open
+					// for the user to correct the input.
 					return;
 				}
 				
 				if (err == enumErrorCodes.ERROR_SUCCESS)
-					Close();
+					DialogResult = System.Windows.Forms.DialogResult.OK;
 				else {
 					MessageBox.Show("Cannot create the stream due to error " + err.ToString());					
-					// Resetting to None keeps the dialog open after a failed add.
-					DialogResult = System.Windows.Forms.DialogResult.None;
+					// Returning keeps the dialog open after a failed add.
 					return;
 				}
 			}
@@ -160,8 +171,7 @@ namespace SoundComposer
 							m_nUniqueId, TextSpeechString.Text);
 					else {
 						MessageBox.Show("Please enter a string of text to speech");
-						// Resetting to None keeps the dialog open until text is entered.
-						DialogResult = System.Windows.Forms.DialogResult.None;
+						// Returning keeps the dialog open until text is entered.
 						return;
 					}
 																
@@ -172,8 +182,7 @@ namespace SoundComposer
 							m_nUniqueId, TextPathname.Text);
 					else {
 						MessageBox.Show("Please enter a valid pathname");
-						// Resetting to None keeps the dialog open until a pathname is entered.
-						DialogResult = System.Windows.Forms.DialogResult.None;
+						// Returning keeps the dialog open until a pathname is entered.
 						return;
 					}					
 				}
@@ -188,7 +197,7 @@ namespace SoundComposer
 					
 				m_audioApi1.SoundComposer.ItemOffsetSet(m_nUniqueId, nOffset);
 				
-				Close();
+				DialogResult = System.Windows.Forms.DialogResult.OK;
 			}			
 		}
 
@@ -354,7 +363,6 @@ namespace SoundComposer
 			//
 			CommandOK.BackColor = System.Drawing.SystemColors.Control;
 			CommandOK.Cursor = System.Windows.Forms.Cursors.Default;
-			CommandOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			CommandOK.ForeColor = System.Drawing.SystemColors.ControlText;
 			CommandOK.Location = new System.Drawing.Point(219, 287);
 			CommandOK.Name = "CommandOK";
