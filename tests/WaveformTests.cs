@@ -43,6 +43,7 @@ namespace Tests
                 Get<CheckBox>(d, "checkBoxWaveRanges").Checked = true;
                 Get<CheckBox>(d, "checkBoxEnableWheel").Checked = true;
                 Get<TrackBar>(d, "trackBarMouseWheelSensitivity").Value = 700;
+                Get<ComboBox>(d, "comboBoxUpdateSpeed").SelectedIndex = 5;
                 Assert.Equal("", Ok(d));
             });
             Scroller(d =>
@@ -56,10 +57,15 @@ namespace Tests
                 Assert.True(Get<CheckBox>(d, "checkBoxHorizontalLines").Checked && Get<CheckBox>(d, "checkBoxWaveRanges").Checked);
                 Assert.True(Get<CheckBox>(d, "checkBoxEnableWheel").Checked);
                 Assert.Equal(700, Get<TrackBar>(d, "trackBarMouseWheelSensitivity").Value);
+                Assert.Equal("90 milliseconds", Get<ComboBox>(d, "comboBoxUpdateSpeed").Text);
                 Get<CheckBox>(d, "checkBoxEnableWheel").Checked = false;
                 Ok(d);
             });
-            Scroller(d => Assert.False(Get<CheckBox>(d, "checkBoxEnableWheel").Checked));
+            Scroller(d =>
+            {
+                Assert.False(Get<CheckBox>(d, "checkBoxEnableWheel").Checked);
+                Assert.Equal("90 milliseconds", Get<ComboBox>(d, "comboBoxUpdateSpeed").Text);
+            });
 
             // kept in 007's layout: colours as Win32 values (0x00BBGGRR), flags as shorts, enums as ints
             var api = UI.Get<AudioSoundEditorApi.AudioSoundEditorApi>(form, "audioAPI");
@@ -93,8 +99,9 @@ namespace Tests
         {
             // in a folder of its own, which the file dialog does not show when it opens: Mono's
             // file dialog hangs when it closes while making thumbnails of the pictures it shows
-            string folder = AudioFile.TempFile(""), png = System.IO.Path.Combine(folder, "buddy.png");
+            string folder = AudioFile.TempFile(""), png = System.IO.Path.Combine(folder, "buddy.png"), text = System.IO.Path.Combine(folder, "notes.txt");
             System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(text, "no picture");
             using (Bitmap b = new Bitmap(24, 16))
             {
                 b.SetPixel(0, 0, Teal);
@@ -107,6 +114,11 @@ namespace Tests
                 Assert.Equal(Teal.ToArgb(), Get<Label>(d, "labelTranspColor").BackColor.ToArgb());
                 Assert.Equal("24", Get<TextBox>(d, "textBoxResizeWidth").Text);
                 Assert.Equal("16", Get<TextBox>(d, "textBoxResizeHeight").Text);
+                Assert.Equal(new[] { "Cannot load the picture file " + text }, UI.Answering(() => UI.ChooseFile(() => UI.Click(d, "buttonBrowse"), text)));
+                Assert.Equal(png, UI.Get<string>(d, "m_strPathname"));
+                Get<TextBox>(d, "textBoxResizeWidth").Text = "abc";
+                Assert.Equal("The specified width is not valid. Please, enter a number up to 32767", Ok(d));
+                Get<TextBox>(d, "textBoxResizeWidth").Text = "24";
                 Get<RadioButton>(d, "radioButtonCM").Checked = true;
                 Get<TextBox>(d, "textBoxTranspFactor").Text = "300";
                 Assert.Equal("The specified transparent factor is not within the supported range. Please, enter a number between 0 and 255", Ok(d));

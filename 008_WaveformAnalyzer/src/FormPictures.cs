@@ -443,13 +443,31 @@ namespace WaveformAnalyzer
 				return;
 			}
 
+			// The resize fields must parse as shorts too: letters, an empty box or anything above
+			// 32767 is refused.
+			short	nResizeWidth, nResizeHeight;
+			if (!Int16.TryParse(textBoxResizeWidth.Text, out nResizeWidth))
+			{
+				textBoxResizeWidth.Focus();
+				textBoxResizeWidth.SelectAll();
+				MessageBox.Show("The specified width is not valid. Please, enter a number up to 32767");
+				return;
+			}
+			if (!Int16.TryParse(textBoxResizeHeight.Text, out nResizeHeight))
+			{
+				textBoxResizeHeight.Focus();
+				textBoxResizeHeight.SelectAll();
+				MessageBox.Show("The specified height is not valid. Please, enter a number up to 32767");
+				return;
+			}
+
 			// Every field is assigned below before the struct is passed on, which the language
 			// requires for a struct declared without new.
 			AudioSoundEditorApi.WANALYZER_BUDDY_PICTURE info;
 			info.nTranspFactor=nTranspFactor;
 			info.colorTransp=labelTranspColor.BackColor;
-			info.nResizeWidth=Convert.ToInt16(textBoxResizeWidth.Text);
-			info.nResizeHeight=Convert.ToInt16(textBoxResizeHeight.Text);			
+			info.nResizeWidth=nResizeWidth;
+			info.nResizeHeight=nResizeHeight;			
 			
 			// The nine buttons share one group box, so RB is the only one left when none of the
 			// others is checked.
@@ -501,9 +519,22 @@ namespace WaveformAnalyzer
 			if (res==DialogResult.Cancel)
 				return;
 
+			// A file that is no picture is refused, and the previously chosen one is kept.
+			Bitmap image;
+			try
+			{
+				image=new Bitmap(openFileDialog1.FileName);
+			}
+			catch (ArgumentException)
+			{
+				MessageBox.Show("Cannot load the picture file " + openFileDialog1.FileName);
+				return;
+			}
 			m_strPathname=openFileDialog1.FileName;
-			
-			Bitmap image=new Bitmap(m_strPathname);
+
+			// The picture shown before is released, with its file.
+			if (pictureBox1.BackgroundImage!=null)
+				pictureBox1.BackgroundImage.Dispose();
 			pictureBox1.BackgroundImage=image;
 
 			// The transparent colour defaults to the picture's top-left pixel.

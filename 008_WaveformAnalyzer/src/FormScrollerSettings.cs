@@ -927,16 +927,12 @@ namespace WaveformAnalyzer
             {
                 audioAPI.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller,
                     trackBarMouseWheelSensitivity.Value, 0, 10);
-                settings.nUpdateSpeed = enumWaveScrollerAutoUpdate.WSCROLLER_AUTOUPDATE_15MS;
-                audioAPI.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settings);
             } 
             else
             {
                 // Writing zero sensitivity and zero direction disables the wheel, which Load later
                 // reads back as unchecked.
                 audioAPI.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, 0, 0, -1);
-                settings.nUpdateSpeed = enumWaveScrollerAutoUpdate.WSCROLLER_AUTOUPDATE_45MS;
-                audioAPI.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settings);
             }
 
             // False marks the dialog as applied, while the Cancel button sets it to true.
