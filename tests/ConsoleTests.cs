@@ -79,6 +79,14 @@ namespace Tests
                 Assert.True(t.Exited());
                 Assert.DoesNotContain("Monitoring", t.Output);
             }
+            // the end of input (Ctrl+D) ends it too
+            using (var t = new Terminal(Monitor))
+            {
+                Assert.True(t.WaitFor("0 - Stand-in"));
+                t.Type("\x04");
+                Assert.True(t.Exited());
+                Assert.DoesNotContain("Exception", t.Output);
+            }
         }
 
         static string Normalize(params string[] args)

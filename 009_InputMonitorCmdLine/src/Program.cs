@@ -86,7 +86,8 @@ namespace InputMonitorCmdLine
             while(true)
             {
                 sUserChoice = Console.ReadLine();
-                // ReadLine returns null at end of input, and ToLower would then throw.
+                // ReadLine returns null at end of input, which closes the program as "exit" does.
+                if (sUserChoice == null) sUserChoice = "exit";
                 sUserChoice = sUserChoice.ToLower();
                 if (sUserChoice == "exit")
                 {
