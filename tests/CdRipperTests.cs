@@ -68,6 +68,7 @@ namespace Tests
         {
             Tracks.SelectedIndices.Clear();
             foreach (int t in tracks) Tracks.Items[t - 1].Selected = true;
+            UI.Get<Label>(form, "labelTrackProgress").Text = "";
             UI.Click(form, "buttonRipCdTrack");
             Assert.True(UI.Wait(() => Label("labelTrackProgress").StartsWith("Ripping automation ")));
         }
@@ -150,6 +151,13 @@ namespace Tests
         public void RipsInOneFileWithSilenceBetweenTheTracks()
         {
             Open();
+            UI.Get<RadioButton>(form, "radioButtonSingle").Checked = true;
+            UI.Get<TextBox>(form, "textBoxSilence").Text = "";
+            Assert.Equal(new[] { "Please, enter the silence between tracks in milliseconds" }, UI.Answering(() => UI.Click(form, "buttonRipCdTrack")));
+            UI.Get<TextBox>(form, "textBoxSilence").Text = "1000";
+            // without album info the file has a name of its own
+            Rip(1);
+            Assert.True(File.Exists(Path.Combine(output, "Tracks.mp3")));
             GetCddbInfo();
             UI.Get<RadioButton>(form, "radioButtonSingle").Checked = true;
             Rip(1, 2);

@@ -549,10 +549,9 @@ namespace CdRipperAutomation {
 
             switch (nEvent) {
 		        case AudioSoundRecorderApi.enumRecorderEvents.RECEVENT_CDCOVER_AVAILABLE:
-                    // nData1 is the drive index. Events for any other drive are dropped and also
-                    // clear the CDDB flag, so names based on stale album info are not used.
+                    // nData1 is the drive index. Events for any other drive are dropped; the CDDB
+                    // flag, which a drive switch clears, stays as the current drive set it.
                     if (nData1 != comboBoxCDPlayers.SelectedIndex) {
-                        m_bCddbInfoAvailable = false;
                         return;		// not related to current CD
                     }
 
@@ -567,7 +566,6 @@ namespace CdRipperAutomation {
 
 		        case AudioSoundRecorderApi.enumRecorderEvents.RECEVENT_CDDBALBUMINFO_RECEIVED:
                     if (nData1 != comboBoxCDPlayers.SelectedIndex) {
-                        m_bCddbInfoAvailable = false;
                         return;		// not related to current CD
                     }
 
@@ -916,14 +914,22 @@ namespace CdRipperAutomation {
                 bSingleOutput = true;
 
                 // In single-output mode the whole session goes to one file named "Artist -
-                // Album.mp3", passed at init.
-                strOutFilename = m_strPath + ToFileNamePart(m_audioRecorderAPI.CddbGetAlbumInfo(cdIndex, AudioSoundRecorderApi.enumCddbAlbumInfo.CDDBSEEKINFO_ALBUMARTIST)) +
-                                              " - " + ToFileNamePart(m_audioRecorderAPI.CddbGetAlbumInfo(cdIndex, AudioSoundRecorderApi.enumCddbAlbumInfo.CDDBSEEKINFO_ALBUMTITLE)) +
-                                              ".mp3";
+                // Album.mp3", passed at init; without album info it is named "Tracks.mp3".
+                if (m_bCddbInfoAvailable == true) {
+                    strOutFilename = m_strPath + ToFileNamePart(m_audioRecorderAPI.CddbGetAlbumInfo(cdIndex, AudioSoundRecorderApi.enumCddbAlbumInfo.CDDBSEEKINFO_ALBUMARTIST)) +
+                                                  " - " + ToFileNamePart(m_audioRecorderAPI.CddbGetAlbumInfo(cdIndex, AudioSoundRecorderApi.enumCddbAlbumInfo.CDDBSEEKINFO_ALBUMTITLE)) +
+                                                  ".mp3";
+                } else {
+                    strOutFilename = m_strPath + "Tracks.mp3";
+                }
             }
 
             // multiple CD track requested: create a separate file for each one ripped
-            int silenceBetweenTracks = Convert.ToInt32(this.textBoxSilence.Text);
+            int silenceBetweenTracks;
+            if (!int.TryParse(this.textBoxSilence.Text, out silenceBetweenTracks)) {
+                MessageBox.Show("Please, enter the silence between tracks in milliseconds");
+                return;
+            }
 	        // Session order is init, track adds, normalization settings, then exec, which starts
 	        // the run.
 	        m_audioRecorderAPI.CdRippingAutomationInit(cdIndex,
@@ -971,11 +977,15 @@ namespace CdRipperAutomation {
             // normalization options
             if (checkBoxApplyNormalization.Checked) {
                 // The three values are percentages, as the labels show: the normalization target
-                // and the peak thresholds below and at-or-above. Convert.ToSingle parses them with
-                // the current culture and throws on non-numeric text.
-                float normalizeTarget = Convert.ToSingle(this.textBoxNormalizeTarget.Text);
-                float normalizeBelow  = Convert.ToSingle(this.textBoxNormalizeBelow.Text);
-                float normalizeAbove = Convert.ToSingle(this.textBoxNormalizeAbove.Text);
+                // and the peak thresholds below and at-or-above. They are parsed with the current
+                // culture, and non-numeric text stops the ripping before it starts.
+                float normalizeTarget, normalizeBelow, normalizeAbove;
+                if (!float.TryParse(this.textBoxNormalizeTarget.Text, out normalizeTarget) ||
+                    !float.TryParse(this.textBoxNormalizeBelow.Text, out normalizeBelow) ||
+                    !float.TryParse(this.textBoxNormalizeAbove.Text, out normalizeAbove)) {
+                    MessageBox.Show("Please, enter the normalization percentages as numbers");
+                    return;
+                }
                 m_audioRecorderAPI.CdRippingNormalizationEnable(true, normalizeTarget, normalizeBelow, normalizeAbove);
             } else {
                 // Zeros are passed with false because the values are not used when normalization
