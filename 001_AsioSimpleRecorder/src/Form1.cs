@@ -844,9 +844,9 @@ public class Form1 : System.Windows.Forms.Form
 					break;
 				case AudioSoundRecorderApi.enumRecorderEvents.EV_RECORDSIZECHANGE:
 				{
-					// The 64-bit size is rebuilt from two 32-bit halves as high << 32 | low; for
-					// example, high 1 and low 16 give 4294967312 bytes.
-					long nSize = ((System.Convert.ToInt64(nDataHigh4)) << 32) | (System.Convert.ToInt64(nDataLow4));
+					// The 64-bit size is rebuilt from two 32-bit halves as high << 32 | low, the low
+					// half taken unsigned; for example, high 1 and low 16 give 4294967312 bytes.
+					long nSize = ((System.Convert.ToInt64(nDataHigh4)) << 32) | (System.Convert.ToInt64((uint)nDataLow4));
 					labelSize.Text = "Recording size in bytes: " + nSize.ToString();
 					break;
 				}

@@ -129,7 +129,7 @@ namespace CoreAudioDevices
 
 
             // Update the capture devices list with the core audio devices
-            nCurDevice = 0;
+            nCount = 0;
             m_audioRecorderAPI.CoreAudioDevices.CountGet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, ref nCount);
             nCurDevice = 0;
             while (nCurDevice < nCount)
@@ -138,6 +138,9 @@ namespace CoreAudioDevices
                 comboBoxCaptureDevices.Items.Add(str);
                 nCurDevice++;
             }
+            // Not the render default: -1 selects nothing when no capture default is reported,
+            // e.g. with no capture device at all.
+            nDefDevice = -1;
             m_audioRecorderAPI.CoreAudioDevices.DefaultGet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, enumCoreAudioRoles.CoreAudio_CONSOLE_ROLE, ref nDefDevice);
             comboBoxCaptureDevices.SelectedIndex = nDefDevice;
 
