@@ -30,7 +30,7 @@ namespace AudioSoundEditorApi
             float peak = s.Peak(-1, from, to);
             if (peak > 0) s.Scale(fTargetPerc / 100 / peak, from, to);
             m_owner.EditPerc(100);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
     }
 
@@ -55,7 +55,7 @@ namespace AudioSoundEditorApi
         }
 
         /// <summary>Nothing to set up; a second call keeps what the object holds.</summary>
-        public enumErrorCodes InitEditor() { return enumErrorCodes.ERROR_NO_ERROR; }
+        public enumErrorCodes InitEditor() { return enumErrorCodes.ERROR_NOERROR; }
 
         public void Dispose() { StopSound(); }
 
@@ -92,7 +92,7 @@ namespace AudioSoundEditorApi
             if (s == null) return enumErrorCodes.ERR_CANNOT_DECODE;
             m_sound = s;
             Perc(enumOperationsWithPercentage.optDataWorkerDecoding, 100);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>Duration of the loaded sound in ms.</summary>
@@ -117,7 +117,7 @@ namespace AudioSoundEditorApi
             int nBits;
             bool ok = AudioFile.Save(s, strPathname, EncodeFormats.CodecArgs(out nBits), nBits);
             Perc(enumOperationsWithPercentage.optEncoding, 100);
-            return ok ? enumErrorCodes.ERROR_NO_ERROR : enumErrorCodes.ERR_CANNOT_WRITE_FILE;
+            return ok ? enumErrorCodes.ERROR_NOERROR : enumErrorCodes.ERR_CANNOT_WRITE_FILE;
         }
 
         // ---- playback: a clock over the loaded samples ----
@@ -144,7 +144,7 @@ namespace AudioSoundEditorApi
             m_clock.Restart();
             m_status = enumPlaybackStatus.PLAYBACK_STATUS_PLAYING;
             m_playTimer = new Timer(PlayTick, null, 50, 50);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes PauseSound()
@@ -152,7 +152,7 @@ namespace AudioSoundEditorApi
             if (m_status != enumPlaybackStatus.PLAYBACK_STATUS_PLAYING) return enumErrorCodes.ERR_GENERIC;
             m_clock.Stop();
             m_status = enumPlaybackStatus.PLAYBACK_STATUS_PAUSED;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes ResumeSound()
@@ -160,7 +160,7 @@ namespace AudioSoundEditorApi
             if (m_status != enumPlaybackStatus.PLAYBACK_STATUS_PAUSED) return enumErrorCodes.ERR_GENERIC;
             m_clock.Start();
             m_status = enumPlaybackStatus.PLAYBACK_STATUS_PLAYING;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes StopSound()
@@ -170,7 +170,7 @@ namespace AudioSoundEditorApi
             if (t != null) t.Dispose();
             m_clock.Reset();
             m_status = enumPlaybackStatus.PLAYBACK_STATUS_STOPPED;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>While playing, the VU peaks of the samples around the position; at the end the
@@ -224,7 +224,7 @@ namespace AudioSoundEditorApi
         public enumErrorCodes SpeechVoicesNumGet(ref int nVoices)
         {
             nVoices = Voices().Count;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public string SpeechVoiceAttributeGet(int nVoice, enumSapiVoiceAttributes nAttribute)

@@ -93,7 +93,7 @@ namespace AudioSoundEditorApi
         internal Item Get(int nUniqueId) { Item item; return m_items.TryGetValue(nUniqueId, out item) ? item : null; }
 
         /// <summary>The error code of a call on an item or volume point: none when it was found.</summary>
-        internal static enumErrorCodes Found(object item) { return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NO_ERROR; }
+        internal static enumErrorCodes Found(object item) { return item == null ? enumErrorCodes.ERR_INVALID_ITEM : enumErrorCodes.ERROR_NOERROR; }
 
         internal enumErrorCodes Add(Item item, ref int nUniqueId)
         {
@@ -101,7 +101,7 @@ namespace AudioSoundEditorApi
             item.Id = s_nextId++;
             m_items[item.Id] = item;
             nUniqueId = item.Id;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         enumErrorCodes With(int nUniqueId, Action<Item> action)
@@ -109,7 +109,7 @@ namespace AudioSoundEditorApi
             Item item = Get(nUniqueId);
             if (item == null) return enumErrorCodes.ERR_INVALID_ITEM;
             action(item);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         enumErrorCodes Respeak(int nUniqueId, Action<Item> action)
@@ -117,7 +117,7 @@ namespace AudioSoundEditorApi
             Item item = Get(nUniqueId);
             if (item == null) return enumErrorCodes.ERR_INVALID_ITEM;
             action(item);
-            return item.Speak() ? enumErrorCodes.ERROR_NO_ERROR : enumErrorCodes.ERR_SPEECH_FAILED;
+            return item.Speak() ? enumErrorCodes.ERROR_NOERROR : enumErrorCodes.ERR_SPEECH_FAILED;
         }
 
         public string ItemFriendlyNameGet(int nUniqueId) { Item item = Get(nUniqueId); return item == null ? "" : item.Name; }
@@ -167,8 +167,8 @@ namespace AudioSoundEditorApi
 
         internal DisplayTracksBoard(AudioSoundEditorApi owner) { m_owner = owner; }
 
-        public enumErrorCodes TracksCountGet(ref int nTracks) { nTracks = m_nTracks; return enumErrorCodes.ERROR_NO_ERROR; }
-        public enumErrorCodes SpeakersNumGet(ref int nSpeakers) { nSpeakers = m_nSpeakers; return enumErrorCodes.ERROR_NO_ERROR; }
+        public enumErrorCodes TracksCountGet(ref int nTracks) { nTracks = m_nTracks; return enumErrorCodes.ERROR_NOERROR; }
+        public enumErrorCodes SpeakersNumGet(ref int nSpeakers) { nSpeakers = m_nSpeakers; return enumErrorCodes.ERROR_NOERROR; }
 
         /// <summary>Starts an empty session with its tracks and output speakers (2, 4, 6 or 8).</summary>
         public enumErrorCodes SessionNew(int nTracks, int nSpeakers)
@@ -177,7 +177,7 @@ namespace AudioSoundEditorApi
             m_items.Clear();
             m_nTracks = nTracks;
             m_nSpeakers = nSpeakers;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         enumErrorCodes SpeechAdd(string strName, int nTrack, string strText, bool bIsFile, int nVoice, int nOffsetMs, ref int nUniqueId)
@@ -290,7 +290,7 @@ namespace AudioSoundEditorApi
                 (nIndex < points.Count - 1 && nPositionMs >= points[nIndex + 1].PositionMs))
                 return enumErrorCodes.ERR_DSP_VOLUME_POINT_POSITION;
             p.PositionMs = nPositionMs;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes ItemVolumePointAmplitudeGet(int nUniqueId, int nIndex, ref float fAmplitude)
@@ -312,7 +312,7 @@ namespace AudioSoundEditorApi
             VolumePoint p = Point(nUniqueId, nIndex);
             if (p == null) return enumErrorCodes.ERR_INVALID_ITEM;
             nCurve = p.Curve; nLeftX = p.LeftX; nLeftY = p.LeftY; nRightX = p.RightX; nRightY = p.RightY;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>The curve towards the next point; a custom curve takes the control points of
@@ -324,7 +324,7 @@ namespace AudioSoundEditorApi
             p.Curve = nCurve;
             if (nCurve == enumVolumeCurves.VOLUME_CURVE_CUSTOM)
                 m_owner.Effects.CurveDesigner.GetPoints(nDesignerId, ref p.LeftX, ref p.LeftY, ref p.RightX, ref p.RightY);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
     }
 
@@ -344,7 +344,7 @@ namespace AudioSoundEditorApi
             return Add(new Item { Name = strName, Track = nChannel, Text = strPathname, IsFile = true, Voice = nVoice, Amplitude = fAmplitude, OffsetMs = nOffsetMs }, ref nUniqueId);
         }
 
-        public enumErrorCodes ItemsCountGet(ref int nCount) { nCount = m_items.Count; return enumErrorCodes.ERROR_NO_ERROR; }
+        public enumErrorCodes ItemsCountGet(ref int nCount) { nCount = m_items.Count; return enumErrorCodes.ERROR_NOERROR; }
 
         /// <summary>The unique id of the item at an index, in the order the items were added; -1 past the end.</summary>
         public int ItemUniqueIdGet(int nIndex) { return nIndex >= 0 && nIndex < m_items.Count ? m_items.Keys.OrderBy(k => k).ElementAt(nIndex) : -1; }

@@ -20,7 +20,7 @@ namespace AudioSoundEditorApi
         SPECTR_ENH_RULERS_SETTINGS m_rulers = new SPECTR_ENH_RULERS_SETTINGS { bFrequencyRulerVisible = true, bLevelRulerVisible = true, bLevelInDb = true };
         SPECTR_ENH_WAVE_SETTINGS m_wave = new SPECTR_ENH_WAVE_SETTINGS { colorLine = Color.Lime, nLineWidth = 1 };
 
-        public enumErrorCodes Create(IntPtr hWndParent) { m_hWndParent = hWndParent; return enumErrorCodes.ERROR_NO_ERROR; }
+        public enumErrorCodes Create(IntPtr hWndParent) { m_hWndParent = hWndParent; return enumErrorCodes.ERROR_NOERROR; }
         public void Show(bool bShow) { m_bVisible = bShow; }
         public void Move(int nLeft, int nTop, int nWidth, int nHeight) { m_bounds = new Rectangle(nLeft, nTop, nWidth, nHeight); }
         public void SettingsGeneralGet(ref SPECTR_ENH_GENERAL_SETTINGS settings) { settings = m_general; }
@@ -34,7 +34,7 @@ namespace AudioSoundEditorApi
         {
             if (hBitmap == IntPtr.Zero) return enumErrorCodes.ERR_INVALID_PARAMETER;
             m_backPicture = Image.FromHbitmap(hBitmap);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
     }
 
@@ -126,7 +126,7 @@ namespace AudioSoundEditorApi
             Scroller s = Get(hWnd);
             if (s == null) return enumErrorCodes.ERR_INVALID_PARAMETER;
             settings = FromDll(s.Settings);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes SettingsSet(IntPtr hWnd, WSCROLLER_SETTINGS settings)
@@ -134,7 +134,7 @@ namespace AudioSoundEditorApi
             Scroller s = Get(hWnd);
             if (s == null) return enumErrorCodes.ERR_INVALID_PARAMETER;
             s.Settings = ToDll(settings);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes PlaybackOnScrollEnable(IntPtr hWnd, bool bEnable, int nTimeMs)
@@ -142,7 +142,7 @@ namespace AudioSoundEditorApi
             Scroller s = Get(hWnd);
             if (s == null) return enumErrorCodes.ERR_INVALID_PARAMETER;
             s.PlayOnScroll = bEnable; s.PlayOnScrollMs = nTimeMs;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes PlaybackOnScrollInfoGet(IntPtr hWnd, ref bool bEnable, ref int nTimeMs)
@@ -150,7 +150,7 @@ namespace AudioSoundEditorApi
             Scroller s = Get(hWnd);
             if (s == null) return enumErrorCodes.ERR_INVALID_PARAMETER;
             bEnable = s.PlayOnScroll; nTimeMs = s.PlayOnScrollMs;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>Sensitivity and direction 0 turn wheel scrolling off.</summary>
@@ -159,7 +159,7 @@ namespace AudioSoundEditorApi
             Scroller s = Get(hWnd);
             if (s == null) return enumErrorCodes.ERR_INVALID_PARAMETER;
             s.WheelSensitivity = nSensitivity; s.WheelDirection = nDirection; s.WheelPercent = fPercent;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes MouseWheelSensitivityGet(IntPtr hWnd, ref int nSensitivity, ref int nDirection, ref float fPercent)
@@ -167,7 +167,7 @@ namespace AudioSoundEditorApi
             Scroller s = Get(hWnd);
             if (s == null) return enumErrorCodes.ERR_INVALID_PARAMETER;
             nSensitivity = s.WheelSensitivity; nDirection = s.WheelDirection; fPercent = s.WheelPercent;
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
     }
 
@@ -192,7 +192,7 @@ namespace AudioSoundEditorApi
         {
             m_hWndParent = hWndParent;
             m_bounds = new Rectangle(nLeft, nTop, nWidth, nHeight);
-            return enumErrorCodes.ERROR_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>A graphic item on the analyzer; its unique id.</summary>

@@ -7,7 +7,7 @@ namespace AudioSoundEditorApi
 {
     public enum enumErrorCodes
     {
-        optNoError = 0, ERROR_NO_ERROR = 0, NoError = 0, ERROR_NOERROR = 0, ERROR_SUCCESS = 0,
+        ERROR_NOERROR = 0,
         ERR_GENERIC = -1,
         ERR_FILE_NOT_FOUND = -2,
         ERR_CANNOT_DECODE = -3,
@@ -28,14 +28,12 @@ namespace AudioSoundEditorApi
     public enum enumEncodingFormats
     {
         EF_WAV, EF_MP3, EF_WMA, EF_OGG, EF_OPUS, EF_FLAC, EF_AAC, EF_AAC_PLUS,
-        ENCODING_FORMAT_WAV = EF_WAV, ENCODING_FORMAT_MP3 = EF_MP3, ENCODING_FORMAT_WMA = EF_WMA,
-        ENCODING_FORMAT_OGG = EF_OGG, optMP3 = EF_MP3,
     }
-    public enum enumWavEncodeModes { WEM_16_BITS, WEM_8_BITS, WEM_24_BITS, WEM_32_BITS_FLOAT, ENCODE_MODE_PCM = WEM_16_BITS }
-    public enum enumMp3EncodeModes { EM_CBR, EM_VBR, EM_ABR, optCbr = EM_CBR, ENCODE_MODE_CBR = EM_CBR }
-    public enum enumMp3EncodePresets { MEP_VOICE, MEP_FM, MEP_MEDIUM, MEP_STANDARD, MEP_EXTREME, ENCODE_PRESET_MEDIUMQUALITY = MEP_MEDIUM }
+    public enum enumWavEncodeModes { WEM_16_BITS, WEM_8_BITS, WEM_24_BITS, WEM_32_BITS_FLOAT }
+    public enum enumMp3EncodeModes { EM_CBR, EM_VBR, EM_ABR }
+    public enum enumMp3EncodePresets { MEP_VOICE, MEP_FM, MEP_MEDIUM, MEP_STANDARD, MEP_EXTREME }
     public enum enumWmaEncodeModes { WEM_CBR, WEM_96_KBPS, ENCODE_MODE_CBR24fps }
-    public enum enumOggEncodeModes { OEM_QUALITY, OEM_BITRATE, ENCODE_MODE_VORBIS = OEM_QUALITY }
+    public enum enumOggEncodeModes { OEM_QUALITY, OEM_BITRATE }
     public enum enumOpusEncodeModes { OEM_VBR, OEM_CVBR, OEM_CBR }
     public enum enumFLACEncodeModes { FEM_16_BITS, FEM_24_BITS }
     public enum enumAacEncodeModes { EM_VBR, EM_CBR }
@@ -53,11 +51,9 @@ namespace AudioSoundEditorApi
 
     public enum enumBuddyAlignment
     {
-        BA_LEFT_TOP, BA_CENTER_TOP, BA_RIGHT_TOP, BA_LEFT_MIDDLE, BA_CENTER_MIDDLE, BA_RIGHT_MIDDLE,
-        BA_LEFT_BOTTOM, BA_CENTER_BOTTOM, BA_RIGHT_BOTTOM,
-        BUDDY_ALIGN_LEFT_TOP = BA_LEFT_TOP, BUDDY_ALIGN_CENTER_TOP = BA_CENTER_TOP, BUDDY_ALIGN_RIGHT_TOP = BA_RIGHT_TOP,
-        BUDDY_ALIGN_LEFT_MIDDLE = BA_LEFT_MIDDLE, BUDDY_ALIGN_CENTER_MIDDLE = BA_CENTER_MIDDLE, BUDDY_ALIGN_RIGHT_MIDDLE = BA_RIGHT_MIDDLE,
-        BUDDY_ALIGN_LEFT_BOTTOM = BA_LEFT_BOTTOM, BUDDY_ALIGN_CENTER_BOTTOM = BA_CENTER_BOTTOM, BUDDY_ALIGN_RIGHT_BOTTOM = BA_RIGHT_BOTTOM,
+        BUDDY_ALIGN_LEFT_TOP, BUDDY_ALIGN_CENTER_TOP, BUDDY_ALIGN_RIGHT_TOP,
+        BUDDY_ALIGN_LEFT_MIDDLE, BUDDY_ALIGN_CENTER_MIDDLE, BUDDY_ALIGN_RIGHT_MIDDLE,
+        BUDDY_ALIGN_LEFT_BOTTOM, BUDDY_ALIGN_CENTER_BOTTOM, BUDDY_ALIGN_RIGHT_BOTTOM,
     }
     public enum enumWaveformStereoModes { WAVEFORM_STEREO_BOTH, WAVEFORM_STEREO_LEFT, WAVEFORM_STEREO_RIGHT, WAVEFORM_STEREO_MIXED }
     public enum enumWaveScrollerAutoUpdate

@@ -114,7 +114,7 @@ namespace AudioSoundRecorderApi
             return nDevice >= 0 && nDevice < list.Count ? list[nDevice] : null;
         }
 
-        static enumErrorCodes Result(Endpoint e) { return e == null ? enumErrorCodes.ERR_INVALID_DEVICE : enumErrorCodes.AUDIOSOUNDREC_NO_ERROR; }
+        static enumErrorCodes Result(Endpoint e) { return e == null ? enumErrorCodes.ERR_INVALID_DEVICE : enumErrorCodes.ERROR_NOERROR; }
 
         /// <summary>Lists, for each flow, the endpoints whose state is in the mask.</summary>
         public enumErrorCodes Enum(enumCoreAudioDeviceStates nStateMask)
@@ -125,13 +125,13 @@ namespace AudioSoundRecorderApi
                 foreach (Endpoint e in m_all[f])
                     if ((e.State & nStateMask) != 0) m_listed[f].Add(e);
             }
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes CountGet(enumCoreAudioDataFlows nFlow, ref short nCount)
         {
             nCount = (short)m_listed[(int)nFlow].Count;
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public string DescGet(enumCoreAudioDataFlows nFlow, short nDevice, enumCoreAudioDeviceNames nName)
@@ -143,7 +143,7 @@ namespace AudioSoundRecorderApi
         public enumErrorCodes DefaultGet(enumCoreAudioDataFlows nFlow, enumCoreAudioRoles nRole, ref int nDevice)
         {
             nDevice = m_listed[(int)nFlow].IndexOf(m_defaults[(int)nFlow, (int)nRole]);
-            return nDevice < 0 ? enumErrorCodes.ERR_INVALID_DEVICE : enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return nDevice < 0 ? enumErrorCodes.ERR_INVALID_DEVICE : enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>Makes the endpoint the default for the role and raises the default-changed event.</summary>
@@ -153,7 +153,7 @@ namespace AudioSoundRecorderApi
             if (e == null) return enumErrorCodes.ERR_INVALID_DEVICE;
             m_defaults[(int)nFlow, (int)nRole] = e;
             Raise(enumCoreAudioEvents.CoreAudio_DEFAULT_DEVICE_CHANGED, nDevice, (int)nFlow, (int)nRole);
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>The volume on the linear scale (0-100), with the endpoint's dB range.</summary>
@@ -163,7 +163,7 @@ namespace AudioSoundRecorderApi
             if (e == null) return enumErrorCodes.ERR_INVALID_DEVICE;
             fLevel = e.Volume;
             fMinDb = MinDb; fMaxDb = MaxDb; fDbStep = DbStep;
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes MasterVolumeSet(enumCoreAudioDataFlows nFlow, short nDevice, enumVolumeScales nScale, float fLevel)
@@ -172,7 +172,7 @@ namespace AudioSoundRecorderApi
             if (e == null) return enumErrorCodes.ERR_INVALID_DEVICE;
             e.Volume = Math.Max(0, Math.Min(100, fLevel));
             Raise(enumCoreAudioEvents.CoreAudio_DEVICE_TOPOLOGY_CHANGED, nDevice, (int)nFlow, 0);
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes MuteGet(enumCoreAudioDataFlows nFlow, short nDevice, ref bool bMute)
@@ -191,7 +191,7 @@ namespace AudioSoundRecorderApi
                 e.Mute = bMute;
                 Raise(enumCoreAudioEvents.CoreAudio_DEVICE_TOPOLOGY_CHANGED, nDevice, (int)nFlow, 1);
             }
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes StatusGet(enumCoreAudioDataFlows nFlow, short nDevice, ref enumCoreAudioDeviceStates nState)
@@ -213,7 +213,7 @@ namespace AudioSoundRecorderApi
             Endpoint e = Get(nFlow, nDevice);
             if (e == null || nJack < 0 || nJack >= e.Jacks.Length) return enumErrorCodes.ERR_INVALID_PARAMETER;
             descriptor = e.Jacks[nJack];
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         public enumErrorCodes PartsCountGet(enumCoreAudioDataFlows nFlow, short nDevice, ref int nParts)
@@ -241,7 +241,7 @@ namespace AudioSoundRecorderApi
             if (e == null) return enumErrorCodes.ERR_INVALID_DEVICE;
             bool silent = e.Mute || e.State != enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_ACTIVE;
             fPeak = silent ? 0 : (nChannel == 0 ? 60 : 45) * e.Volume / 100;
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         /// <summary>Starts or stops the timer that raises VU data for every listed endpoint.</summary>
@@ -255,7 +255,7 @@ namespace AudioSoundRecorderApi
                         for (int d = 0; d < m_listed[f].Count && m_vuTimer != null; d++)
                             Raise(enumCoreAudioEvents.CoreAudio_VU_METER_DATA_READY, d, f, 0);
                 }, null, 100, 100);
-            return enumErrorCodes.AUDIOSOUNDREC_NO_ERROR;
+            return enumErrorCodes.ERROR_NOERROR;
         }
 
         internal void Stop()

@@ -8,8 +8,6 @@ namespace AudioSoundRecorderApi
     public enum enumErrorCodes
     {
         ERROR_NOERROR = 0,
-        AUDIOSOUNDREC_NO_ERROR = 0,
-        NO_ERROR = 0,
         ERR_GENERIC = -1,
         ERR_INVALID_DEVICE = -2,
         ERR_INVALID_CHANNELS = -3,
@@ -38,7 +36,6 @@ namespace AudioSoundRecorderApi
     {
         NOT_ENCODED, FORMAT_WAV, FORMAT_WMA, FORMAT_OGG, FORMAT_AAC, FORMAT_AACPLUS, FORMAT_AIFF,
         FORMAT_W64, FORMAT_OPUS, FORMAT_FLAC, FORMAT_AUTO, FORMAT_PCM, FORMAT_MP3,
-        ENCODE_MP3 = FORMAT_MP3,
     }
 
     public enum enumDriverTypes { DRIVER_DIRECTSOUND, DRIVER_ASIO }
@@ -49,8 +46,7 @@ namespace AudioSoundRecorderApi
     public enum enumPlaybackStatus { PLAYBACK_STATUS_STOPPED, PLAYBACK_STATUS_PLAYING, PLAYBACK_STATUS_PAUSED }
     public enum enumGraphicBarOrientations
     {
-        ORIENTATION_HORIZONTAL = 0, GRAPHIC_BAR_ORIENTATION_HORIZONTAL = 0,
-        ORIENTATION_VERTICAL = 1, GRAPHIC_BAR_ORIENTATION_VERTICAL = 1,
+        GRAPHIC_BAR_ORIENTATION_HORIZONTAL, GRAPHIC_BAR_ORIENTATION_VERTICAL,
     }
 
     public enum enumWavEncodeModes { WAV_ENCODE_PCM_16BITS, WAV_ENCODE_PCM_8BITS, WAV_ENCODE_PCM_24BITS, WAV_ENCODE_FLOAT_32BITS }

@@ -936,7 +936,7 @@ public class Form1 : System.Windows.Forms.Form
 		m_audioRecorderAPI.GraphicBarsManager.GetGraphicalSettings(hWndHandle, ref settings);
 
 		settings.bAutomaticDrop = false;
-		settings.nOrientation = AudioSoundRecorderApi.enumGraphicBarOrientations.ORIENTATION_VERTICAL;
+		settings.nOrientation = AudioSoundRecorderApi.enumGraphicBarOrientations.GRAPHIC_BAR_ORIENTATION_VERTICAL;
 		m_audioRecorderAPI.GraphicBarsManager.SetGraphicalSettings(hWndHandle, settings);
 
 		return hWndHandle;
@@ -964,7 +964,7 @@ public class Form1 : System.Windows.Forms.Form
 		m_audioRecorderAPI.GraphicBarsManager.GetGraphicalSettings(hWndHandle, ref settings);
 
 		settings.bAutomaticDrop = false;
-		settings.nOrientation = AudioSoundRecorderApi.enumGraphicBarOrientations.ORIENTATION_VERTICAL;
+		settings.nOrientation = AudioSoundRecorderApi.enumGraphicBarOrientations.GRAPHIC_BAR_ORIENTATION_VERTICAL;
 		m_audioRecorderAPI.GraphicBarsManager.SetGraphicalSettings(hWndHandle, settings);
 
 		return hWndHandle;

@@ -897,7 +897,7 @@ namespace CdRipperAutomation {
             }
 
 	        // setup encoding parameters
-	        m_audioRecorderAPI.EncodeFormats.ForCdRipping = AudioSoundRecorderApi.enumEncodingFormats.ENCODE_MP3;
+	        m_audioRecorderAPI.EncodeFormats.ForCdRipping = AudioSoundRecorderApi.enumEncodingFormats.FORMAT_MP3;
 	        m_audioRecorderAPI.EncodeFormats.MP3.EncodeMode = AudioSoundRecorderApi.enumMp3EncodeModes.MP3ENCODEMODE_CBR;
 	        m_audioRecorderAPI.EncodeFormats.MP3.Preset = AudioSoundRecorderApi.enumMp3EncodePresets.MP3ENCODEPRESET_CDMEDIUM;
 

@@ -300,15 +300,15 @@ namespace CoreAudioDevices
             // The linear scale is read here and written in the Scroll handlers in the same scale,
             // so the trackbar's 0..100 range maps one-to-one.
             nError = m_audioRecorderAPI.CoreAudioDevices.MasterVolumeGet(nDataFlow, nCurrIndex, enumVolumeScales.CoreAudio_DirectLinearScale, ref fCurrLevel, ref fMinDbLevel, ref fMaxDbLevel, ref fDbLevelStep);
-            if (nError != enumErrorCodes.AUDIOSOUNDREC_NO_ERROR)
+            if (nError != enumErrorCodes.ERROR_NOERROR)
                 return;
 
             nError = m_audioRecorderAPI.CoreAudioDevices.MuteGet(nDataFlow, nCurrIndex, ref bMute);
-            if (nError != enumErrorCodes.AUDIOSOUNDREC_NO_ERROR)
+            if (nError != enumErrorCodes.ERROR_NOERROR)
                 return;
 
             nError = m_audioRecorderAPI.CoreAudioDevices.StatusGet(nDataFlow, nCurrIndex, ref deviceState);
-            if (nError != enumErrorCodes.AUDIOSOUNDREC_NO_ERROR)
+            if (nError != enumErrorCodes.ERROR_NOERROR)
                 return;
             switch (deviceState)
             {
@@ -320,7 +320,7 @@ namespace CoreAudioDevices
 
             nDefaultDevice = 0;
             nError = m_audioRecorderAPI.CoreAudioDevices.DefaultGet(nDataFlow, enumCoreAudioRoles.CoreAudio_CONSOLE_ROLE, ref nDefaultDevice);
-            if (nError != enumErrorCodes.AUDIOSOUNDREC_NO_ERROR)
+            if (nError != enumErrorCodes.ERROR_NOERROR)
                 return;
 
             if (nDataFlow == enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES)

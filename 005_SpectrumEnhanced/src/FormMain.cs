@@ -574,7 +574,7 @@ namespace SpectrumEnhanced
 			LabelSoundDuration.Text = "Sound duration: " + m_audioApi.FromMsToFormattedTime(0, 
 				true, true, ":", ".", 3);
 
-			if (m_audioApi.LoadSound(openFileDialog1.FileName) != enumErrorCodes.ERROR_NO_ERROR)
+			if (m_audioApi.LoadSound(openFileDialog1.FileName) != enumErrorCodes.ERROR_NOERROR)
 			{
 				MessageBox.Show("Cannot load file " + openFileDialog1.FileName, "Enhanced Spectrum");
 				return;

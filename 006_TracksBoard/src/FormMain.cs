@@ -141,7 +141,7 @@ namespace TracksBoard
 			int nUniqueId = 0;
 			AudioSoundEditorApi.enumErrorCodes nRet = m_audioApi.DisplayTracksBoard.ItemRawFileAdd(Path.GetFileName(openFileDialog1.FileName), 0,
 				openFileDialog1.FileName, form.m_nRawEncodeMode, form.m_nRawSamplerate, form.m_nRawChannels, form.m_bRawIsBigEndian, m_nSessionOffsetMs, ref nUniqueId);
-			if (nRet == AudioSoundEditorApi.enumErrorCodes.NoError)
+			if (nRet == AudioSoundEditorApi.enumErrorCodes.ERROR_NOERROR)
 				ShowItem(nUniqueId, -1);
 			else
 				MessageBox.Show("Cannot add the RAW file due to error " + nRet);

@@ -180,7 +180,7 @@ namespace TracksBoard
             {
                 string strText = TextSpeechString.Text;
                 string strPathname = TextPathname.Text;
-                AudioSoundEditorApi.enumErrorCodes nRet = AudioSoundEditorApi.enumErrorCodes.NoError;
+                AudioSoundEditorApi.enumErrorCodes nRet = AudioSoundEditorApi.enumErrorCodes.ERROR_NOERROR;
                 // When both fields are filled, the typed string wins over the pathname. Browse
                 // clears the string so that a chosen file is the one used.
                 if (strText.Length > 0)
@@ -219,7 +219,7 @@ namespace TracksBoard
                     // the user to correct the input.
                     return;
                 }
-                if (nRet == AudioSoundEditorApi.enumErrorCodes.NoError)
+                if (nRet == AudioSoundEditorApi.enumErrorCodes.ERROR_NOERROR)
                 {
                     m_nUniqueId = nUniqueId;		//this public member will be read by the calling window
                     m_audioApi.DisplayTracksBoard.ItemAmplitudeSet(m_nUniqueId, fltAmplitude, false);

@@ -384,31 +384,31 @@ namespace WaveformAnalyzer
 				// An alignment with no matching case leaves the designer default (LT) checked.
 				switch (info.nAlignment)
 				{
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_LEFT_TOP :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_LEFT_TOP :
 						radioButtonLT.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_CENTER_TOP :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_CENTER_TOP :
 						radioButtonCT.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_RIGHT_TOP :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_RIGHT_TOP :
 						radioButtonRT.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_LEFT_MIDDLE :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_LEFT_MIDDLE :
 						radioButtonLM.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_CENTER_MIDDLE :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_CENTER_MIDDLE :
 						radioButtonCM.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_RIGHT_MIDDLE :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_RIGHT_MIDDLE :
 						radioButtonRM.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_LEFT_BOTTOM :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_LEFT_BOTTOM :
 						radioButtonLB.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_CENTER_BOTTOM :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_CENTER_BOTTOM :
 						radioButtonCB.Checked=true;
 						break;
-					case AudioSoundEditorApi.enumBuddyAlignment.BA_RIGHT_BOTTOM :
+					case AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_RIGHT_BOTTOM :
 						radioButtonRB.Checked=true;
 						break;
 				}
@@ -472,23 +472,23 @@ namespace WaveformAnalyzer
 			// The nine buttons share one group box, so RB is the only one left when none of the
 			// others is checked.
 			if (radioButtonLT.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_LEFT_TOP;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_LEFT_TOP;
 			else if (radioButtonCT.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_CENTER_TOP;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_CENTER_TOP;
 			else if (radioButtonRT.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_RIGHT_TOP;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_RIGHT_TOP;
 			else if (radioButtonLM.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_LEFT_MIDDLE;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_LEFT_MIDDLE;
 			else if (radioButtonCM.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_CENTER_MIDDLE;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_CENTER_MIDDLE;
 			else if (radioButtonRM.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_RIGHT_MIDDLE;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_RIGHT_MIDDLE;
 			else if (radioButtonLB.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_LEFT_BOTTOM;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_LEFT_BOTTOM;
 			else if (radioButtonCB.Checked)
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_CENTER_BOTTOM;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_CENTER_BOTTOM;
 			else
-				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BA_RIGHT_BOTTOM;
+				info.nAlignment=AudioSoundEditorApi.enumBuddyAlignment.BUDDY_ALIGN_RIGHT_BOTTOM;
 
 			info.bKeepVisible=checkBoxKeepVisible.Checked;
 

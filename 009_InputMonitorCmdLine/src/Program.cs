@@ -115,7 +115,7 @@ namespace InputMonitorCmdLine
                 m_recorderAPI.EncodeFormats.ForRecording = enumEncodingFormats.NOT_ENCODED;
 
                 enumErrorCodes nError = m_recorderAPI.StartFromDirectSoundDevice((short)nSelectedDevice, 0, "");
-                if (nError == enumErrorCodes.NO_ERROR)
+                if (nError == enumErrorCodes.ERROR_NOERROR)
                 {
                     // kInfo starts as a default key, which is not Enter, so the loop runs at least
                     // once.

@@ -137,23 +137,23 @@ namespace NormalizeSoundLevel
 
             Console.WriteLine("Loading " + input_file);
             enumErrorCodes err = audio_editor.LoadSound(input_file);
-            if (err == enumErrorCodes.optNoError)
+            if (err == enumErrorCodes.ERROR_NOERROR)
             {
                 // normalize to target
                 Console.WriteLine("\r\nNormalizing " + input_file);
                 err = audio_editor.Effects.NormalizationToTargetApply(0, -1, target, 100.0f, 100.0f);
-                if (err == enumErrorCodes.optNoError)
+                if (err == enumErrorCodes.ERROR_NOERROR)
                 {
                     // encode settings
-                    audio_editor.EncodeFormats.FormatToUse = enumEncodingFormats.optMP3;
-                    audio_editor.EncodeFormats.MP3.EncodeMode = enumMp3EncodeModes.optCbr;
+                    audio_editor.EncodeFormats.FormatToUse = enumEncodingFormats.EF_MP3;
+                    audio_editor.EncodeFormats.MP3.EncodeMode = enumMp3EncodeModes.EM_CBR;
                     // CBR is given in bits per second, so 128000 gives the 128 kbps output.
                     audio_editor.EncodeFormats.MP3.CBR = 128000;
 
                     // export
                     Console.WriteLine("\r\nExporting...");
                     err = audio_editor.ExportToFile(44100, 2, 0, 0, -1, output_file);
-                    if (err == enumErrorCodes.optNoError)
+                    if (err == enumErrorCodes.ERROR_NOERROR)
                         Console.WriteLine("\r\nExporting of " + output_file + " succeded");
                     else
                         Console.WriteLine("\r\nExporting failed due to error " + err);

@@ -46,10 +46,10 @@ namespace SoundComposer
 			// leaves the format at its default value.
 			switch (ComboFormats.SelectedIndex)
 			{
-			case 0: comboFormats = AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_WAV; break;
-			case 1: comboFormats = AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_MP3; break;
-			case 2: comboFormats = AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_WMA; break;
-			case 3: comboFormats = AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_OGG; break;
+			case 0: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_WAV; break;
+			case 1: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_MP3; break;
+			case 2: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_WMA; break;
+			case 3: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_OGG; break;
 			}
 
 			// Gives Documents\SoundComposer plus the extension chosen below, e.g.
@@ -60,13 +60,13 @@ namespace SoundComposer
 
 			switch (comboFormats)
 			{
-			case AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_WAV:
+			case AudioSoundEditorApi.enumEncodingFormats.EF_WAV:
 				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.WAV.EncodeMode = AudioSoundEditorApi.enumWavEncodeModes.ENCODE_MODE_PCM;
+				m_audioApi1.EncodeFormats.WAV.EncodeMode = AudioSoundEditorApi.enumWavEncodeModes.WEM_16_BITS;
 
 				m_strExportPathname += ".wav";
 				break;
-			case AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_MP3:
+			case AudioSoundEditorApi.enumEncodingFormats.EF_MP3:
 				if (m_nResampleChannels > 2)
 				{
 					dlgResult = MessageBox.Show("MP3 format doesn't come with multichannel support: do you want to downmix the session to stereo during the exporting phase?", "Export", MessageBoxButtons.YesNo);
@@ -85,11 +85,11 @@ namespace SoundComposer
 				}
 
 				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.MP3.EncodeMode = AudioSoundEditorApi.enumMp3EncodeModes.ENCODE_MODE_CBR;
-				m_audioApi1.EncodeFormats.MP3.Preset = AudioSoundEditorApi.enumMp3EncodePresets.ENCODE_PRESET_MEDIUMQUALITY;
+				m_audioApi1.EncodeFormats.MP3.EncodeMode = AudioSoundEditorApi.enumMp3EncodeModes.EM_CBR;
+				m_audioApi1.EncodeFormats.MP3.Preset = AudioSoundEditorApi.enumMp3EncodePresets.MEP_MEDIUM;
 				m_strExportPathname += ".mp3";
 				break;
-			case AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_WMA:
+			case AudioSoundEditorApi.enumEncodingFormats.EF_WMA:
 				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
 				m_audioApi1.EncodeFormats.WMA.EncodeMode = AudioSoundEditorApi.enumWmaEncodeModes.ENCODE_MODE_CBR24fps;
 
@@ -103,9 +103,9 @@ namespace SoundComposer
 
 				m_strExportPathname += ".wma";
 				break;
-			case AudioSoundEditorApi.enumEncodingFormats.ENCODING_FORMAT_OGG:
+			case AudioSoundEditorApi.enumEncodingFormats.EF_OGG:
 				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.OGG.EncodeMode = AudioSoundEditorApi.enumOggEncodeModes.ENCODE_MODE_VORBIS;
+				m_audioApi1.EncodeFormats.OGG.EncodeMode = AudioSoundEditorApi.enumOggEncodeModes.OEM_QUALITY;
 				m_audioApi1.EncodeFormats.OGG.Quality = 5.0f;
 
 				m_strExportPathname += ".ogg";

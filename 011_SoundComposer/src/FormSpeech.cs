@@ -151,7 +151,7 @@ namespace SoundComposer
 					return;
 				}
 				
-				if (err == enumErrorCodes.ERROR_SUCCESS)
+				if (err == enumErrorCodes.ERROR_NOERROR)
 					DialogResult = System.Windows.Forms.DialogResult.OK;
 				else {
 					MessageBox.Show("Cannot create the stream due to error " + err.ToString());					
