@@ -15,7 +15,7 @@ namespace Tests
         public ComposerTests() { form.Show(); }
         public void Dispose() { form.Close(); form.Dispose(); }
 
-        AudioSoundEditorApi.SoundComposer Composer { get { return UI.Get<AudioSoundEditorApi.AudioSoundEditorApi>(form, "m_audioApi1").SoundComposer; } }
+        AudioSoundEditorApi.SoundComposer Composer { get { return UI.Get<AudioSoundEditorApi.AudioSoundEditorApi>(form, "m_audioApi").SoundComposer; } }
         int SelectedId { get { return Convert.ToInt32(((string)form.ListItems.SelectedItem).Split(' ')[0]); } }
 
         void AddSpeech(string name, string text, int channel, string offset, Action<FormSpeech> more = null)

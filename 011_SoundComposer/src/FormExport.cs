@@ -9,7 +9,7 @@ namespace SoundComposer
 		/// <summary>
 		/// The caller must set this before OK is clicked, since every format branch writes into it.
 		/// </summary>
-		internal AudioSoundEditorApi.AudioSoundEditorApi	m_audioApi1;
+		internal AudioSoundEditorApi.AudioSoundEditorApi	m_audioApi;
 		public int		m_nResampleFrequency;
 		public short	m_nResampleChannels;
 
@@ -19,8 +19,6 @@ namespace SoundComposer
 		FormExport()
 		{
 			InitializeComponent();
-
-			return;
 		}
 
 
@@ -32,13 +30,11 @@ namespace SoundComposer
 			ComboFormats.Items.Add("OGG Vorbis");
 
 			ComboFormats.SelectedIndex = 0;
-
-			return;
 		}
 
 		private void CommandOK_Click(object sender, EventArgs e)
 		{
-			AudioSoundEditorApi.enumEncodingFormats	comboFormats = default(AudioSoundEditorApi.enumEncodingFormats);
+			AudioSoundEditorApi.enumEncodingFormats	nEncodingFormat = default(AudioSoundEditorApi.enumEncodingFormats);
 			DialogResult					dlgResult;
 
 
@@ -46,10 +42,10 @@ namespace SoundComposer
 			// leaves the format at its default value.
 			switch (ComboFormats.SelectedIndex)
 			{
-			case 0: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_WAV; break;
-			case 1: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_MP3; break;
-			case 2: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_WMA; break;
-			case 3: comboFormats = AudioSoundEditorApi.enumEncodingFormats.EF_OGG; break;
+			case 0: nEncodingFormat = AudioSoundEditorApi.enumEncodingFormats.EF_WAV; break;
+			case 1: nEncodingFormat = AudioSoundEditorApi.enumEncodingFormats.EF_MP3; break;
+			case 2: nEncodingFormat = AudioSoundEditorApi.enumEncodingFormats.EF_WMA; break;
+			case 3: nEncodingFormat = AudioSoundEditorApi.enumEncodingFormats.EF_OGG; break;
 			}
 
 			// Gives Documents\SoundComposer plus the extension chosen below, e.g.
@@ -58,11 +54,11 @@ namespace SoundComposer
 			
 			m_strExportPathname += "\\SoundComposer";
 
-			switch (comboFormats)
+			switch (nEncodingFormat)
 			{
 			case AudioSoundEditorApi.enumEncodingFormats.EF_WAV:
-				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.WAV.EncodeMode = AudioSoundEditorApi.enumWavEncodeModes.WEM_16_BITS;
+				m_audioApi.EncodeFormats.FormatToUse = nEncodingFormat;
+				m_audioApi.EncodeFormats.WAV.EncodeMode = AudioSoundEditorApi.enumWavEncodeModes.WEM_16_BITS;
 
 				m_strExportPathname += ".wav";
 				break;
@@ -84,44 +80,40 @@ namespace SoundComposer
 					m_nResampleChannels = 2;
 				}
 
-				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.MP3.EncodeMode = AudioSoundEditorApi.enumMp3EncodeModes.EM_CBR;
-				m_audioApi1.EncodeFormats.MP3.Preset = AudioSoundEditorApi.enumMp3EncodePresets.MEP_MEDIUM;
+				m_audioApi.EncodeFormats.FormatToUse = nEncodingFormat;
+				m_audioApi.EncodeFormats.MP3.EncodeMode = AudioSoundEditorApi.enumMp3EncodeModes.EM_CBR;
+				m_audioApi.EncodeFormats.MP3.Preset = AudioSoundEditorApi.enumMp3EncodePresets.MEP_MEDIUM;
 				m_strExportPathname += ".mp3";
 				break;
 			case AudioSoundEditorApi.enumEncodingFormats.EF_WMA:
-				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.WMA.EncodeMode = AudioSoundEditorApi.enumWmaEncodeModes.ENCODE_MODE_CBR24fps;
+				m_audioApi.EncodeFormats.FormatToUse = nEncodingFormat;
+				m_audioApi.EncodeFormats.WMA.EncodeMode = AudioSoundEditorApi.enumWmaEncodeModes.ENCODE_MODE_CBR24fps;
 
 				// 48000 and 44100 Hz sessions get 128000. Any other rate, e.g. 22050, gets 32000.
 				if (m_nResampleFrequency == 48000)
-					m_audioApi1.EncodeFormats.WMA.CBR = 128000;
+					m_audioApi.EncodeFormats.WMA.CBR = 128000;
 				else if (m_nResampleFrequency == 44100)
-					m_audioApi1.EncodeFormats.WMA.CBR = 128000;
+					m_audioApi.EncodeFormats.WMA.CBR = 128000;
 				else
-					m_audioApi1.EncodeFormats.WMA.CBR = 32000;
+					m_audioApi.EncodeFormats.WMA.CBR = 32000;
 
 				m_strExportPathname += ".wma";
 				break;
 			case AudioSoundEditorApi.enumEncodingFormats.EF_OGG:
-				m_audioApi1.EncodeFormats.FormatToUse = comboFormats;
-				m_audioApi1.EncodeFormats.OGG.EncodeMode = AudioSoundEditorApi.enumOggEncodeModes.OEM_QUALITY;
-				m_audioApi1.EncodeFormats.OGG.Quality = 5.0f;
+				m_audioApi.EncodeFormats.FormatToUse = nEncodingFormat;
+				m_audioApi.EncodeFormats.OGG.EncodeMode = AudioSoundEditorApi.enumOggEncodeModes.OEM_QUALITY;
+				m_audioApi.EncodeFormats.OGG.Quality = 5.0f;
 
 				m_strExportPathname += ".ogg";
 				break;
 			}
 
 			Close();
-
-			return;
 		}
 
 		private void CommandCancel_Click(object sender, EventArgs e)
 		{
 			Close();
-
-			return;
 		}
     }
 }

@@ -9,7 +9,7 @@ namespace SoundComposer
 	/// </summary>
 	public class FormMain : Form
 	{
-		internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi1 = new AudioSoundEditorApi.AudioSoundEditorApi();
+		internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi = new AudioSoundEditorApi.AudioSoundEditorApi();
 		public int m_nResampleFrequency = 44100;
 		public short m_nResampleChannels = 2;
 		public int m_nSessionOffsetMs = 0;
@@ -50,7 +50,7 @@ namespace SoundComposer
 
 		private void FormMain_Load(object sender, EventArgs e)
 		{
-			m_audioApi1.InitEditor();
+			m_audioApi.InitEditor();
 		}
 
 		/// <summary>The unique id of the selected item, -1 when none is selected.</summary>
@@ -62,7 +62,7 @@ namespace SoundComposer
 		private void ShowSpeechForm(int nUniqueId)
 		{
 			FormSpeech form = new FormSpeech();
-			form.m_audioApi1 = m_audioApi1;
+			form.m_audioApi = m_audioApi;
 			form.m_nChannels = m_nResampleChannels;
 			form.m_nUniqueId = nUniqueId;
 			form.m_nSessionOffsetMs = m_nSessionOffsetMs;
@@ -74,12 +74,12 @@ namespace SoundComposer
 		private void ListComposerItems(int nSelected)
 		{
 			int nCount = 0;
-			m_audioApi1.SoundComposer.ItemsCountGet(ref nCount);
+			m_audioApi.SoundComposer.ItemsCountGet(ref nCount);
 			ListItems.Items.Clear();
 			for (int i = 0; i < nCount; i++)
 			{
-				int nUniqueId = m_audioApi1.SoundComposer.ItemUniqueIdGet(i);
-				ListItems.Items.Add(nUniqueId + " " + m_audioApi1.SoundComposer.ItemFriendlyNameGet(nUniqueId));
+				int nUniqueId = m_audioApi.SoundComposer.ItemUniqueIdGet(i);
+				ListItems.Items.Add(nUniqueId + " " + m_audioApi.SoundComposer.ItemFriendlyNameGet(nUniqueId));
 			}
 			ListItems.SelectedIndex = nSelected >= 0 ? nSelected : nCount - 1;
 		}
@@ -98,13 +98,13 @@ namespace SoundComposer
 		private void CommandExport_Click(object sender, EventArgs e)
 		{
 			FormExport form = new FormExport();
-			form.m_audioApi1 = m_audioApi1;
+			form.m_audioApi = m_audioApi;
 			form.m_nResampleFrequency = m_nResampleFrequency;
 			form.m_nResampleChannels = m_nResampleChannels;
 			form.ShowDialog();
 			// The dialog leaves the pathname empty when cancelled, and may lower the channels to 2.
 			if (form.m_strExportPathname.Length > 0)
-				m_audioApi1.SoundComposer.ExportToFile(form.m_nResampleFrequency, form.m_nResampleChannels, form.m_strExportPathname);
+				m_audioApi.SoundComposer.ExportToFile(form.m_nResampleFrequency, form.m_nResampleChannels, form.m_strExportPathname);
 		}
 	}
 }

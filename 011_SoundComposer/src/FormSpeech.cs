@@ -15,7 +15,7 @@ namespace SoundComposer
 		/// Must be assigned before the form is shown, since Load queries voices and item data
 		/// through it.
 		/// </summary>
-		internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi1;
+		internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi;
 		
 		public int m_nChannels;
 		/// <summary>
@@ -34,13 +34,13 @@ namespace SoundComposer
 		{
 			int nCount = 0;  int i = 0;
 			
-			m_audioApi1.SpeechVoicesNumGet(ref nCount);
+			m_audioApi.SpeechVoicesNumGet(ref nCount);
 			
 			if (nCount > 0) {
 				for (i = 0; i < nCount; i++) {
 					// Combo index equals the API voice index, so SelectedIndex is passed as the
 					// voice.
-					ComboVoice.Items.Add(m_audioApi1.SpeechVoiceAttributeGet(i, enumSapiVoiceAttributes.Description));					
+					ComboVoice.Items.Add(m_audioApi.SpeechVoiceAttributeGet(i, enumSapiVoiceAttributes.Description));					
 				}
 				ComboVoice.SelectedIndex = 0;
 				CommandOK.Enabled = true;
@@ -62,8 +62,8 @@ namespace SoundComposer
 			if (m_nUniqueId == -1) 
 				TextOffset.Text = m_nSessionOffsetMs.ToString();
 			else {
-				TextFriendlyName.Text = m_audioApi1.SoundComposer.ItemFriendlyNameGet(m_nUniqueId);				
-				string strSpeech = m_audioApi1.SoundComposer.ItemSpeechTextGet(m_nUniqueId, ref m_bIsFile);
+				TextFriendlyName.Text = m_audioApi.SoundComposer.ItemFriendlyNameGet(m_nUniqueId);				
+				string strSpeech = m_audioApi.SoundComposer.ItemSpeechTextGet(m_nUniqueId, ref m_bIsFile);
 				if (m_bIsFile) {
 					TextPathname.Text = strSpeech;
 					TextSpeechString.Text = "";
@@ -78,19 +78,19 @@ namespace SoundComposer
 				}				
 				
 				int voice = 0;
-				m_audioApi1.SoundComposer.ItemSpeechVoiceGet(m_nUniqueId, ref voice);
+				m_audioApi.SoundComposer.ItemSpeechVoiceGet(m_nUniqueId, ref voice);
 				ComboVoice.SelectedIndex = voice;
 				
 				float fAmpl = 0F;
-				m_audioApi1.SoundComposer.ItemAmplitudeGet(m_nUniqueId, ref fAmpl);
+				m_audioApi.SoundComposer.ItemAmplitudeGet(m_nUniqueId, ref fAmpl);
 				TextAmplitude.Text = System.Convert.ToString(fAmpl * 100);
 				
 				int nChannel = 0;
-				m_audioApi1.SoundComposer.ItemChannelGet(m_nUniqueId, ref nChannel);
+				m_audioApi.SoundComposer.ItemChannelGet(m_nUniqueId, ref nChannel);
 				ComboChannel.SelectedIndex = nChannel;
 				
 				int nSoundPosition = 0;
-				m_audioApi1.SoundComposer.ItemOffsetGet(m_nUniqueId, ref nSoundPosition);
+				m_audioApi.SoundComposer.ItemOffsetGet(m_nUniqueId, ref nSoundPosition);
 				TextOffset.Text = System.Convert.ToString(nSoundPosition);
 			}			
 		}
@@ -100,9 +100,9 @@ namespace SoundComposer
 			openFileDialog1.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
 			openFileDialog1.Title = "Load a text file to speech";
 			
-			var dlgausResult = openFileDialog1.ShowDialog();
+			var dlgResult = openFileDialog1.ShowDialog();
 	
-			if (dlgausResult == DialogResult.Cancel) {
+			if (dlgResult == DialogResult.Cancel) {
 				return;
 			}
 			
@@ -137,11 +137,11 @@ namespace SoundComposer
 				// Typed text wins over a pathname when both are filled; Browse clears the text so
 				// that a picked file is used.
 				if (TextSpeechString.Text.Length > 0) 					
-					err = m_audioApi1.SoundComposer.ItemSpeechFromStringAdd(TextFriendlyName.Text, 
+					err = m_audioApi.SoundComposer.ItemSpeechFromStringAdd(TextFriendlyName.Text, 
 						ComboChannel.SelectedIndex, TextSpeechString.Text, 
 						ComboVoice.SelectedIndex, true, fAmpl, nOffset, ref nSpeechStreamId);
 				else if (TextPathname.Text.Length > 0)
-					err = m_audioApi1.SoundComposer.ItemSpeechFromFileAdd(TextFriendlyName.Text, 
+					err = m_audioApi.SoundComposer.ItemSpeechFromFileAdd(TextFriendlyName.Text, 
 						ComboChannel.SelectedIndex, TextPathname.Text, 
 						ComboVoice.SelectedIndex, true, fAmpl, nOffset, ref nSpeechStreamId);
 				else {
@@ -160,14 +160,14 @@ namespace SoundComposer
 				}
 			}
 			else {
-				m_audioApi1.SoundComposer.ItemFriendlyNameSet(
+				m_audioApi.SoundComposer.ItemFriendlyNameSet(
 						m_nUniqueId, TextFriendlyName.Text);
 				
 				// m_bIsFile was read at load and decides which source the edited item keeps; the
 				// other box is disabled.
 				if (!m_bIsFile) {
 					if (TextSpeechString.Text.Length > 0)
-						m_audioApi1.SoundComposer.ItemSpeechStringSet(
+						m_audioApi.SoundComposer.ItemSpeechStringSet(
 							m_nUniqueId, TextSpeechString.Text);
 					else {
 						MessageBox.Show("Please enter a string of text to speech");
@@ -178,7 +178,7 @@ namespace SoundComposer
 				}
 				else {
 					if (TextPathname.Text.Length > 0)
-						m_audioApi1.SoundComposer.ItemSpeechFileSet(
+						m_audioApi.SoundComposer.ItemSpeechFileSet(
 							m_nUniqueId, TextPathname.Text);
 					else {
 						MessageBox.Show("Please enter a valid pathname");
@@ -187,15 +187,15 @@ namespace SoundComposer
 					}					
 				}
 				
-				m_audioApi1.SoundComposer.ItemSpeechVoiceSet(m_nUniqueId, 
+				m_audioApi.SoundComposer.ItemSpeechVoiceSet(m_nUniqueId, 
 					ComboVoice.SelectedIndex);				
 					
-				m_audioApi1.SoundComposer.ItemAmplitudeSet(m_nUniqueId, fAmpl);
+				m_audioApi.SoundComposer.ItemAmplitudeSet(m_nUniqueId, fAmpl);
 				
-				m_audioApi1.SoundComposer.ItemChannelSet(m_nUniqueId, 
+				m_audioApi.SoundComposer.ItemChannelSet(m_nUniqueId, 
 					ComboChannel.SelectedIndex);
 					
-				m_audioApi1.SoundComposer.ItemOffsetSet(m_nUniqueId, nOffset);
+				m_audioApi.SoundComposer.ItemOffsetSet(m_nUniqueId, nOffset);
 				
 				DialogResult = System.Windows.Forms.DialogResult.OK;
 			}			
