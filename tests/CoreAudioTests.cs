@@ -34,7 +34,7 @@ namespace Tests
             Assert.Equal(75, UI.Get<TrackBar>(form, "trackBarRenderMasterVolume").Value);
             Assert.Equal("Device status: Active", Text("labelStatusRender"));
             Assert.Equal("Default render device for the Console role", Text("labelDefaultRender"));
-            Assert.Equal("Total nmber of jacks: 5", Text("labelTotalJaksRender"));
+            Assert.Equal("Total nmber of jacks: 5", Text("labelTotalJacksRender"));
             Assert.Equal("Rear panel 3.5 mm Jack", Text("labelJackInfoRender1"));
             Assert.True(UI.Get<Label>(form, "labelJackInfoRender4").Visible);
             Assert.Equal("Device status: Disabled", SelectCapture(1));

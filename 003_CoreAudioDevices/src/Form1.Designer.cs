@@ -41,7 +41,7 @@ namespace CoreAudioDevices
             this.labelJackColorRender2 = new System.Windows.Forms.Label();
             this.labelJackInfoRender1 = new System.Windows.Forms.Label();
             this.labelJackColorRender1 = new System.Windows.Forms.Label();
-            this.labelTotalJaksRender = new System.Windows.Forms.Label();
+            this.labelTotalJacksRender = new System.Windows.Forms.Label();
             this.labelDefaultRender = new System.Windows.Forms.Label();
             this.labelStatusRender = new System.Windows.Forms.Label();
             this.checkBoxRenderMute = new System.Windows.Forms.CheckBox();
@@ -76,7 +76,7 @@ namespace CoreAudioDevices
             this.labelJackColorCapture2 = new System.Windows.Forms.Label();
             this.labelJackInfoCapture1 = new System.Windows.Forms.Label();
             this.labelJackColorCapture1 = new System.Windows.Forms.Label();
-            this.labelTotalJaksCapture = new System.Windows.Forms.Label();
+            this.labelTotalJacksCapture = new System.Windows.Forms.Label();
             this.comboBoxCaptureDevices = new System.Windows.Forms.ComboBox();
             this.timerEnumDevices = new System.Windows.Forms.Timer(this.components);
             this.buttonCtlPanelCapture = new System.Windows.Forms.Button();
@@ -138,7 +138,7 @@ namespace CoreAudioDevices
             this.groupBox3.Controls.Add(this.labelJackColorRender2);
             this.groupBox3.Controls.Add(this.labelJackInfoRender1);
             this.groupBox3.Controls.Add(this.labelJackColorRender1);
-            this.groupBox3.Controls.Add(this.labelTotalJaksRender);
+            this.groupBox3.Controls.Add(this.labelTotalJacksRender);
             this.groupBox3.Location = new System.Drawing.Point(20, 545);
             this.groupBox3.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.groupBox3.Name = "groupBox3";
@@ -228,15 +228,15 @@ namespace CoreAudioDevices
             this.labelJackColorRender1.Size = new System.Drawing.Size(24, 27);
             this.labelJackColorRender1.TabIndex = 1;
             // 
-            // labelTotalJaksRender
+            // labelTotalJacksRender
             // 
-            this.labelTotalJaksRender.AutoSize = true;
-            this.labelTotalJaksRender.Location = new System.Drawing.Point(15, 38);
-            this.labelTotalJaksRender.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.labelTotalJaksRender.Name = "labelTotalJaksRender";
-            this.labelTotalJaksRender.Size = new System.Drawing.Size(164, 20);
-            this.labelTotalJaksRender.TabIndex = 0;
-            this.labelTotalJaksRender.Text = "Total nmber of jacks: -";
+            this.labelTotalJacksRender.AutoSize = true;
+            this.labelTotalJacksRender.Location = new System.Drawing.Point(15, 38);
+            this.labelTotalJacksRender.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelTotalJacksRender.Name = "labelTotalJacksRender";
+            this.labelTotalJacksRender.Size = new System.Drawing.Size(164, 20);
+            this.labelTotalJacksRender.TabIndex = 0;
+            this.labelTotalJacksRender.Text = "Total nmber of jacks: -";
             // 
             // labelDefaultRender
             // 
@@ -520,7 +520,7 @@ namespace CoreAudioDevices
             this.groupBox4.Controls.Add(this.labelJackColorCapture2);
             this.groupBox4.Controls.Add(this.labelJackInfoCapture1);
             this.groupBox4.Controls.Add(this.labelJackColorCapture1);
-            this.groupBox4.Controls.Add(this.labelTotalJaksCapture);
+            this.groupBox4.Controls.Add(this.labelTotalJacksCapture);
             this.groupBox4.Location = new System.Drawing.Point(27, 545);
             this.groupBox4.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.groupBox4.Name = "groupBox4";
@@ -610,15 +610,15 @@ namespace CoreAudioDevices
             this.labelJackColorCapture1.Size = new System.Drawing.Size(24, 27);
             this.labelJackColorCapture1.TabIndex = 1;
             // 
-            // labelTotalJaksCapture
+            // labelTotalJacksCapture
             // 
-            this.labelTotalJaksCapture.AutoSize = true;
-            this.labelTotalJaksCapture.Location = new System.Drawing.Point(15, 38);
-            this.labelTotalJaksCapture.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.labelTotalJaksCapture.Name = "labelTotalJaksCapture";
-            this.labelTotalJaksCapture.Size = new System.Drawing.Size(164, 20);
-            this.labelTotalJaksCapture.TabIndex = 0;
-            this.labelTotalJaksCapture.Text = "Total nmber of jacks: -";
+            this.labelTotalJacksCapture.AutoSize = true;
+            this.labelTotalJacksCapture.Location = new System.Drawing.Point(15, 38);
+            this.labelTotalJacksCapture.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelTotalJacksCapture.Name = "labelTotalJacksCapture";
+            this.labelTotalJacksCapture.Size = new System.Drawing.Size(164, 20);
+            this.labelTotalJacksCapture.TabIndex = 0;
+            this.labelTotalJacksCapture.Text = "Total nmber of jacks: -";
             // 
             // comboBoxCaptureDevices
             // 
@@ -727,7 +727,7 @@ namespace CoreAudioDevices
         private System.Windows.Forms.CheckBox checkBoxRenderMute;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.Label labelJackColorRender1;
-        private System.Windows.Forms.Label labelTotalJaksRender;
+        private System.Windows.Forms.Label labelTotalJacksRender;
         private System.Windows.Forms.Label labelJackInfoRender1;
         private System.Windows.Forms.Label labelJackInfoRender4;
         private System.Windows.Forms.Label labelJackColorRender4;
@@ -744,7 +744,7 @@ namespace CoreAudioDevices
         private System.Windows.Forms.Label labelJackColorCapture2;
         private System.Windows.Forms.Label labelJackInfoCapture1;
         private System.Windows.Forms.Label labelJackColorCapture1;
-        private System.Windows.Forms.Label labelTotalJaksCapture;
+        private System.Windows.Forms.Label labelTotalJacksCapture;
         private System.Windows.Forms.Label labelVuMeterCaptureLeft;
         private System.Windows.Forms.Label labelVuMeterCaptureRight;
         private System.Windows.Forms.Label label22;

@@ -92,8 +92,8 @@ namespace CoreAudioDevices
 
         /// <summary>
         /// Fills both combo boxes so that combo index equals the API's device index for each flow.
-        /// Returns false only when Enum reports -155; other failures still return true, possibly
-        /// with empty lists.
+        /// Returns false only when Enum reports ERROR_MISC_API_TOO_OLD; other failures still return
+        /// true, possibly with empty lists.
         /// </summary>
         bool EnumCoreAudioDevices()
         {
@@ -107,7 +107,7 @@ namespace CoreAudioDevices
 
             // Not-present devices are left out of the mask, so every index used elsewhere refers
             // to this filtered list.
-            if ((int)m_audioRecorderAPI.CoreAudioDevices.Enum(enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_ACTIVE | enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_DISABLED | enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_UNPLUGGED) == -155) // ERROR_MISC_API_TOO_OLD
+            if (m_audioRecorderAPI.CoreAudioDevices.Enum(enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_ACTIVE | enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_DISABLED | enumCoreAudioDeviceStates.CoreAudio_DEVICE_STATE_UNPLUGGED) == enumErrorCodes.ERROR_MISC_API_TOO_OLD)
                 return false;
 
             // Update the render devices list with the core audio devices
@@ -234,13 +234,13 @@ namespace CoreAudioDevices
                 {
                     arrayRenderJackColor[i].Visible = false;
                     arrayRenderJackInfo[i].Visible = false;
-                    labelTotalJaksRender.Text = strJacksNumber;
+                    labelTotalJacksRender.Text = strJacksNumber;
                 }
                 else
                 {
                     arrayCaptureJackColor[i].Visible = false;
                     arrayCaptureJackInfo[i].Visible = false;
-                    labelTotalJaksCapture.Text = strJacksNumber;
+                    labelTotalJacksCapture.Text = strJacksNumber;
                 }
             }
             // The total label keeps the real count. Only the displayed slots are limited to the
@@ -290,7 +290,7 @@ namespace CoreAudioDevices
             string strDeviceState = "";
             enumErrorCodes nError;
             int nDefaultDevice;
-            int nDevicesCount;
+            int nPartsCount;
 
             if (nDataFlow == enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES)
                 nCurrIndex = (short)comboBoxRenderDevices.SelectedIndex;
@@ -357,9 +357,9 @@ namespace CoreAudioDevices
 
             // The count starts at 0 and the error is not inspected, so a failed call leaves the
             // sub-parts button disabled.
-            nDevicesCount = 0;
-            nError = m_audioRecorderAPI.CoreAudioDevices.PartsCountGet(nDataFlow, nCurrIndex, ref nDevicesCount);
-            if (nDevicesCount > 0)
+            nPartsCount = 0;
+            nError = m_audioRecorderAPI.CoreAudioDevices.PartsCountGet(nDataFlow, nCurrIndex, ref nPartsCount);
+            if (nPartsCount > 0)
             {
                 if (nDataFlow == enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES)
                     buttonRenderSubparts.Enabled = true;
@@ -501,11 +501,11 @@ namespace CoreAudioDevices
                         nCurrDevice = comboBoxRenderDevices.SelectedIndex;
                         if (nCurrDevice != nData1)
                             break;
-                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES, nData1, (short)0, ref fLevel);
+                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES, nData1, 0, ref fLevel);
                         // The cast truncates toward zero, e.g. 57.9 is drawn as 57 on the 0..100
                         // bar.
                         m_audioRecorderAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRenderLeft, (int)fLevel);
-                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES, nData1, (short)1, ref fLevel);
+                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES, nData1, 1, ref fLevel);
                         m_audioRecorderAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRenderRight, (int)fLevel);
                         break;
                     }
@@ -514,9 +514,9 @@ namespace CoreAudioDevices
                         nCurrDevice = comboBoxCaptureDevices.SelectedIndex;
                         if (nCurrDevice != nData1)
                             break;
-                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, nData1, (short)0, ref fLevel);
+                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, nData1, 0, ref fLevel);
                         m_audioRecorderAPI.GraphicBarsManager.SetValue(m_hWndVuMeterCaptureLeft, (int)fLevel);
-                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, nData1, (short)1, ref fLevel);
+                        m_audioRecorderAPI.CoreAudioDevices.VuMeterChannelPeakValueGet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, nData1, 1, ref fLevel);
                         m_audioRecorderAPI.GraphicBarsManager.SetValue(m_hWndVuMeterCaptureRight, (int)fLevel);
                         break;
                     }
@@ -587,12 +587,12 @@ namespace CoreAudioDevices
 
         private void trackBarRenderMasterVolume_Scroll(object sender, EventArgs e)
         {
-            m_audioRecorderAPI.CoreAudioDevices.MasterVolumeSet(enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES, (short)comboBoxRenderDevices.SelectedIndex, enumVolumeScales.CoreAudio_DirectLinearScale, (float)trackBarRenderMasterVolume.Value);
+            m_audioRecorderAPI.CoreAudioDevices.MasterVolumeSet(enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES, (short)comboBoxRenderDevices.SelectedIndex, enumVolumeScales.CoreAudio_DirectLinearScale, trackBarRenderMasterVolume.Value);
         }
 
         private void trackBarCaptureMasterVolume_Scroll(object sender, EventArgs e)
         {
-            m_audioRecorderAPI.CoreAudioDevices.MasterVolumeSet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, (short)comboBoxCaptureDevices.SelectedIndex, enumVolumeScales.CoreAudio_DirectLinearScale, (float)trackBarCaptureMasterVolume.Value);
+            m_audioRecorderAPI.CoreAudioDevices.MasterVolumeSet(enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES, (short)comboBoxCaptureDevices.SelectedIndex, enumVolumeScales.CoreAudio_DirectLinearScale, trackBarCaptureMasterVolume.Value);
         }
 
         private void checkBoxRenderMute_CheckedChanged(object sender, EventArgs e)
@@ -659,7 +659,6 @@ namespace CoreAudioDevices
             m_frmSubParts.m_nDataFlow = enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES;
             m_frmSubParts.m_nDevice = comboBoxRenderDevices.SelectedIndex;
             m_frmSubParts.ShowDialog();
-            return;
         }
 
         private void buttonCaptureSubparts_Click(object sender, EventArgs e)
@@ -668,7 +667,6 @@ namespace CoreAudioDevices
             m_frmSubParts.m_nDataFlow = enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES;
             m_frmSubParts.m_nDevice = comboBoxCaptureDevices.SelectedIndex;
             m_frmSubParts.ShowDialog();
-            return;
         }
 
     }
