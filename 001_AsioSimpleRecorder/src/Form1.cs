@@ -1357,7 +1357,7 @@ public class Form1 : System.Windows.Forms.Form
 		// The input device index is mapped to its ASIO device index before the volume is queried.
 		short asioIndex=m_audioRecorderAPI.ASIO.DeviceGetIndexFromInput(index);
 		// TrackBar.Value throws if the returned volume lies outside the bar's 0–100 range.
-		trackBarInputVolume.Value=(int)(m_audioRecorderAPI.ASIO.DeviceMasterVolumeGet((int)asioIndex, true, AudioSoundRecorderApi.enumVolumeScales.VOLUMESCALE_INITIAL));
+		trackBarInputVolume.Value=(int)(m_audioRecorderAPI.ASIO.DeviceMasterVolumeGet(asioIndex, true, AudioSoundRecorderApi.enumVolumeScales.VOLUMESCALE_INITIAL));
 	}
 
 	// When the Start recording button is pressed
@@ -1441,7 +1441,7 @@ public class Form1 : System.Windows.Forms.Form
 		if (m_audioRecorderAPI.GetInputDeviceDriverType((short)comboInputDevices.SelectedIndex) == AudioSoundRecorderApi.enumDriverTypes.DRIVER_ASIO)
 		{
 			short asioIndex=m_audioRecorderAPI.ASIO.DeviceGetIndexFromInput((short)(comboInputDevices.SelectedIndex));
-			m_audioRecorderAPI.ASIO.DeviceMasterVolumeSet((int)asioIndex, true, (float)(trackBarInputVolume.Value), AudioSoundRecorderApi.enumVolumeScales.VOLUMESCALE_INITIAL);
+			m_audioRecorderAPI.ASIO.DeviceMasterVolumeSet(asioIndex, true, trackBarInputVolume.Value, AudioSoundRecorderApi.enumVolumeScales.VOLUMESCALE_INITIAL);
 		}
 		else
 		{
@@ -1464,12 +1464,12 @@ public class Form1 : System.Windows.Forms.Form
 	// Update the amplifier factor according to the track bar position
 	private void trackBarAmplifyFactor_Scroll(object sender, System.EventArgs e)
 	{
-		short nInputDevices = m_audioRecorderAPI.GetInputDeviceChannelsCount((short)comboInputDevices.SelectedIndex);
+		short nInputChannels = m_audioRecorderAPI.GetInputDeviceChannelsCount((short)comboInputDevices.SelectedIndex);
 		// The amplifier factor is applied to every channel of the selected device; the loop count
 		// is that device's channel count.
-		for (short i=0 ; i<nInputDevices ; ++i)
+		for (short i=0 ; i<nInputChannels ; ++i)
 		{
-			m_audioRecorderAPI.ASIO.DeviceChannelInputAmplyfierSet((short)comboInputDevices.SelectedIndex, i, (float)(trackBarAmplifyFactor.Value));
+			m_audioRecorderAPI.ASIO.DeviceChannelInputAmplyfierSet((short)comboInputDevices.SelectedIndex, i, trackBarAmplifyFactor.Value);
 		}
 		// The track bar runs from 1 to 30, so the label reads from "1X" to "30X".
 		labelAmplifierFactor.Text = trackBarAmplifyFactor.Value.ToString() + "X";
