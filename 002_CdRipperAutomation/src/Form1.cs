@@ -545,7 +545,7 @@ namespace CdRipperAutomation {
             }
 
             string tempString;
-            Bitmap bitmapX;
+            Bitmap bitmapCover;
 
             switch (nEvent) {
 		        case AudioSoundRecorderApi.enumRecorderEvents.RECEVENT_CDCOVER_AVAILABLE:
@@ -560,8 +560,8 @@ namespace CdRipperAutomation {
                                                 AudioSoundRecorderApi.enumCdCoverSizes.CDCOVERSIZE_BIG);
 
                     // load the temporary file
-                    bitmapX = new Bitmap(tempString);
-		            pictureBox1.Image = bitmapX;
+                    bitmapCover = new Bitmap(tempString);
+		            pictureBox1.Image = bitmapCover;
                     break;
 
 		        case AudioSoundRecorderApi.enumRecorderEvents.RECEVENT_CDDBALBUMINFO_RECEIVED:
@@ -737,7 +737,7 @@ namespace CdRipperAutomation {
                 // The duration is multiplied by 1000 before being formatted as milliseconds, so it
                 // arrives in whole seconds. For example, 215 becomes 215000 ms.
                 iTotalMs *= 1000;
-		        string stringTime = m_audioRecorderAPI.FromMsToFormattedTime((double)iTotalMs, false, false, ":", ".", 3);
+		        string stringTime = m_audioRecorderAPI.FromMsToFormattedTime(iTotalMs, false, false, ":", ".", 3);
 
 		        // column 3: track title (file name, for now)
                 string trackTitle = m_audioRecorderAPI.GetCdTrackPathname(comboBoxCDPlayers.SelectedIndex, i);
@@ -776,7 +776,7 @@ namespace CdRipperAutomation {
                 // Same seconds-to-milliseconds step as in FillTracksList, for example 215 becomes
                 // 215000.
                 iTotalMs *= 1000;
-		        string stringTime = m_audioRecorderAPI.FromMsToFormattedTime((double)iTotalMs, false, false, ":", ".", 3);
+		        string stringTime = m_audioRecorderAPI.FromMsToFormattedTime(iTotalMs, false, false, ":", ".", 3);
 
 		        // column 3: track title
                 string trackTitle = m_audioRecorderAPI.CddbGetTrackTitle(nCdDriveIndex, i);
