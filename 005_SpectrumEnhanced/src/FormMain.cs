@@ -38,8 +38,8 @@ namespace SpectrumEnhanced
 
         // Handles of the VU meter controls.
 
-        private IntPtr m_hWndVuMeterLeft = (IntPtr) 0;
-        private IntPtr m_hWndVuMeterRight = (IntPtr) 0;
+        private IntPtr m_hWndVuMeterLeft = IntPtr.Zero;
+        private IntPtr m_hWndVuMeterRight = IntPtr.Zero;
 
         // Avoid calling some functions if the spectrum is not yet created.
 
@@ -461,12 +461,12 @@ namespace SpectrumEnhanced
 			m_audioApi.DisplaySpectrumEnh.Show(true);
 
 			// Current settings are read first so that only the three fields below are changed.
-			SPECTR_ENH_GENERAL_SETTINGS sez = new SPECTR_ENH_GENERAL_SETTINGS();
-			m_audioApi.DisplaySpectrumEnh.SettingsGeneralGet(ref sez);
-			sez.nGraphType = enumSpectrumEnhTypes.SPECTR_ENH_SPECTRUM;
-			sez.bBackBitmapVisible = false;
-			sez.nResolution = 8192;
-			m_audioApi.DisplaySpectrumEnh.SettingsGeneralSet(sez);
+			SPECTR_ENH_GENERAL_SETTINGS settings = new SPECTR_ENH_GENERAL_SETTINGS();
+			m_audioApi.DisplaySpectrumEnh.SettingsGeneralGet(ref settings);
+			settings.nGraphType = enumSpectrumEnhTypes.SPECTR_ENH_SPECTRUM;
+			settings.bBackBitmapVisible = false;
+			settings.nResolution = 8192;
+			m_audioApi.DisplaySpectrumEnh.SettingsGeneralSet(settings);
 
             // Set the background bitmap from the image stored in the PictureBox
 
@@ -640,29 +640,29 @@ namespace SpectrumEnhanced
 		{
 			// Change properties of the spectral data graph via API
 
-			FormGeneral Form = new FormGeneral();
+			FormGeneral form = new FormGeneral();
 			// Each dialog gets the same editor instance, so its changes apply to the spectrum
 			// shown here. ShowDialog keeps this form waiting until the dialog closes.
-			Form.m_audioApi = m_audioApi;
-			Form.ShowDialog();
+			form.m_audioApi = m_audioApi;
+			form.ShowDialog();
 		}
 
 		private void CommandRulers_Click(object sender, System.EventArgs e)
 		{
 			// Change properties of the graph rulers via API
 
-			FormRulers Form = new FormRulers();
-			Form.m_audioApi = m_audioApi;
-			Form.ShowDialog();
+			FormRulers form = new FormRulers();
+			form.m_audioApi = m_audioApi;
+			form.ShowDialog();
 		}
 
 		private void CommandWave_Click(object sender, System.EventArgs e)
 		{
 			// Change properties of the waveform display via API
 
-			FormWave Form = new FormWave();
-			Form.m_audioApi = m_audioApi;
-			Form.ShowDialog();
+			FormWave form = new FormWave();
+			form.m_audioApi = m_audioApi;
+			form.ShowDialog();
 		}
     }
 }
