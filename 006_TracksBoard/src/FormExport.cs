@@ -233,7 +233,7 @@ namespace TracksBoard
 					}
 					m_audioApi.EncodeFormats.FormatToUse = nEncodingFormat;
 					m_audioApi.EncodeFormats.AAC.EncodeMode = AudioSoundEditorApi.enumAacEncodeModes.EM_CBR;
-					m_audioApi.EncodeFormats.AAC.Quality = 1.0E+02f;
+					m_audioApi.EncodeFormats.AAC.Quality = 100.0f;
 					m_strExportPathname = m_strExportPathname + ".aac";
 					break;
 				case AudioSoundEditorApi.enumEncodingFormats.EF_AAC_PLUS:

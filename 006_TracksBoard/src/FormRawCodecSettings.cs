@@ -220,69 +220,68 @@ namespace TracksBoard
 		{
 			// This cast relies on the combo's order: Load adds one description per mode index,
 			// from 0 upward.
-			m_nRawEncodeMode = (AudioSoundEditorApi.enumRAWEncodeModes)(this.ComboEncodeModes.SelectedIndex);
+			m_nRawEncodeMode = (AudioSoundEditorApi.enumRAWEncodeModes)this.ComboEncodeModes.SelectedIndex;
 			// The index-to-rate mapping must follow the list order in Load. For example, index 6
 			// gives 44100.
-			if ((ComboSampleRates.SelectedIndex == 0))
+			if (ComboSampleRates.SelectedIndex == 0)
 			{
 				m_nRawSamplerate = 6000;
 			}
-			if ((ComboSampleRates.SelectedIndex == 1))
+			if (ComboSampleRates.SelectedIndex == 1)
 			{
 				m_nRawSamplerate = 8000;
 			}
-			if ((ComboSampleRates.SelectedIndex == 2))
+			if (ComboSampleRates.SelectedIndex == 2)
 			{
 				m_nRawSamplerate = 11025;
 			}
-			if ((ComboSampleRates.SelectedIndex == 3))
+			if (ComboSampleRates.SelectedIndex == 3)
 			{
 				m_nRawSamplerate = 16000;
 			}
-			if ((ComboSampleRates.SelectedIndex == 4))
+			if (ComboSampleRates.SelectedIndex == 4)
 			{
 				m_nRawSamplerate = 22050;
 			}
-			if ((ComboSampleRates.SelectedIndex == 5))
+			if (ComboSampleRates.SelectedIndex == 5)
 			{
 				m_nRawSamplerate = 32000;
 			}
-			if ((ComboSampleRates.SelectedIndex == 6))
+			if (ComboSampleRates.SelectedIndex == 6)
 			{
 				m_nRawSamplerate = 44100;
 			}
-			if ((ComboSampleRates.SelectedIndex == 7))
+			if (ComboSampleRates.SelectedIndex == 7)
 			{
 				m_nRawSamplerate = 48000;
 			}
-			if ((ComboSampleRates.SelectedIndex == 8))
+			if (ComboSampleRates.SelectedIndex == 8)
 			{
 				m_nRawSamplerate = 64000;
 			}
-			if ((ComboSampleRates.SelectedIndex == 9))
+			if (ComboSampleRates.SelectedIndex == 9)
 			{
 				m_nRawSamplerate = 88200;
 			}
-			if ((ComboSampleRates.SelectedIndex == 10))
+			if (ComboSampleRates.SelectedIndex == 10)
 			{
 				m_nRawSamplerate = 96000;
 			}
 			// The channel count is the index plus 1: index 0 gives mono, index 1 gives stereo.
-			if ((ComboChannels.SelectedIndex == 0))
+			if (ComboChannels.SelectedIndex == 0)
 			{
 				m_nRawChannels = 1;
 			}
-			if ((ComboChannels.SelectedIndex == 1))
+			if (ComboChannels.SelectedIndex == 1)
 			{
 				m_nRawChannels = 2;
 			}
-			// Unchecked converts to 0. An Indeterminate state matches neither test and leaves
-			// m_bRawIsBigEndian unchanged.
-			if (System.Convert.ToInt32(CheckBigEndian.CheckState) == 0)
+			// An Indeterminate state matches neither test and leaves m_bRawIsBigEndian unchanged.
+			if (CheckBigEndian.CheckState == CheckState.Unchecked)
 			{
 				m_bRawIsBigEndian = false;
 			}
-			if ((CheckBigEndian.CheckState == CheckState.Checked))
+			if (CheckBigEndian.CheckState == CheckState.Checked)
 			{
 				m_bRawIsBigEndian = true;
 			}
