@@ -68,7 +68,7 @@ namespace Tests
             });
 
             // kept in 007's layout: colours as Win32 values (0x00BBGGRR), flags as shorts, enums as ints
-            var api = UI.Get<AudioSoundEditorApi.AudioSoundEditorApi>(form, "audioAPI");
+            var api = UI.Get<AudioSoundEditorApi.AudioSoundEditorApi>(form, "m_audioApi");
             object scroller = ((IDictionary)UI.Get<object>(api.DisplayWaveformScroller, "m_scrollers"))[UI.Get<IntPtr>(form, "m_hWndWaveformScroller")];
             WSCROLLER_SETTINGS_DLL dll = UI.Get<WSCROLLER_SETTINGS_DLL>(scroller, "Settings");
             Assert.Equal(0x908012, dll.colorBorder);

@@ -655,7 +655,7 @@ namespace CoreAudioDevices
         /// </summary>
         private void buttonRenderSubparts_Click(object sender, EventArgs e)
         {
-            m_frmSubParts.audioRecorderAPI = m_audioRecorderAPI;
+            m_frmSubParts.m_audioRecorderAPI = m_audioRecorderAPI;
             m_frmSubParts.m_nDataFlow = enumCoreAudioDataFlows.CoreAudio_RENDER_DEVICES;
             m_frmSubParts.m_nDevice = comboBoxRenderDevices.SelectedIndex;
             m_frmSubParts.ShowDialog();
@@ -663,7 +663,7 @@ namespace CoreAudioDevices
 
         private void buttonCaptureSubparts_Click(object sender, EventArgs e)
         {
-            m_frmSubParts.audioRecorderAPI = m_audioRecorderAPI;
+            m_frmSubParts.m_audioRecorderAPI = m_audioRecorderAPI;
             m_frmSubParts.m_nDataFlow = enumCoreAudioDataFlows.CoreAudio_CAPTURE_DEVICES;
             m_frmSubParts.m_nDevice = comboBoxCaptureDevices.SelectedIndex;
             m_frmSubParts.ShowDialog();

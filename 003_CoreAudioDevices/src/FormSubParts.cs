@@ -10,7 +10,7 @@ namespace CoreAudioDevices
     /// </summary>
     public partial class FormSubParts : Form
     {
-        internal AudioSoundRecorderApiObj audioRecorderAPI;
+        internal AudioSoundRecorderApiObj m_audioRecorderAPI;
         internal enumCoreAudioDataFlows m_nDataFlow;
         internal int m_nDevice;
 
@@ -23,9 +23,9 @@ namespace CoreAudioDevices
         {
             int nParts = 0;
             listBoxParts.Items.Clear();
-            audioRecorderAPI.CoreAudioDevices.PartsCountGet(m_nDataFlow, (short)m_nDevice, ref nParts);
+            m_audioRecorderAPI.CoreAudioDevices.PartsCountGet(m_nDataFlow, (short)m_nDevice, ref nParts);
             for (int nPart = 0; nPart < nParts; nPart++)
-                listBoxParts.Items.Add(audioRecorderAPI.CoreAudioDevices.PartDescGet(m_nDataFlow, m_nDevice, nPart));
+                listBoxParts.Items.Add(m_audioRecorderAPI.CoreAudioDevices.PartDescGet(m_nDataFlow, m_nDevice, nPart));
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace CoreAudioDevices
         {
             if (Visible)
             {
-                Text = "Sub-parts of " + audioRecorderAPI.CoreAudioDevices.DescGet(m_nDataFlow, (short)m_nDevice, enumCoreAudioDeviceNames.CoreAudio_DEVICE_NAME_FRIENDLY);
+                Text = "Sub-parts of " + m_audioRecorderAPI.CoreAudioDevices.DescGet(m_nDataFlow, (short)m_nDevice, enumCoreAudioDeviceNames.CoreAudio_DEVICE_NAME_FRIENDLY);
                 FillPartsList();
             }
         }

@@ -7,7 +7,7 @@ namespace SoundEditor
 {
     public partial class FormVolumePoint : Form
     {
-        internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApiUtil = new AudioSoundEditorApi.AudioSoundEditorApi();
+        internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi = new AudioSoundEditorApi.AudioSoundEditorApi();
 
         #region Variables
 
@@ -43,12 +43,12 @@ namespace SoundEditor
 
         private void FormVolumePoint_Load(object sender, EventArgs e)
         {
-            m_audioApiUtil.InitEditor();
+            m_audioApi.InitEditor();
             addrCallbackCurveDesignerPointsChange = VolumeCurveChangeCallback;
-            m_audioApiUtil.CallbackCurveDesignerPointsChangeSet(addrCallbackCurveDesignerPointsChange);
+            m_audioApi.CallbackCurveDesignerPointsChangeSet(addrCallbackCurveDesignerPointsChange);
             
             float amplitude = 0.0f;
-            m_audioApiUtil.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex, ref amplitude);
+            m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex, ref amplitude);
 
             // Assigning the text fires TextAmplitude_TextChanged, which shows CommandVerify. That
             // is why the button is hidden again on the next line. The amplitude is stored as a
@@ -57,7 +57,7 @@ namespace SoundEditor
             CommandVerify.Visible = false;
             
             int numVolumePoints = 0;
-            m_audioApiUtil.DisplayTracksBoard.ItemVolumePointCountGet(m_nUniqueId, ref numVolumePoints);
+            m_audioApi.DisplayTracksBoard.ItemVolumePointCountGet(m_nUniqueId, ref numVolumePoints);
 
             if (m_nIndex == 0)
             {
@@ -81,7 +81,7 @@ namespace SoundEditor
             }
             else
             {
-                m_audioApiUtil.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex + 1, ref nextAmplitude);
+                m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex + 1, ref nextAmplitude);
 				// Equal amplitudes count as a fade-out. For example, 0.8 followed by 0.5 is a
 				// fade-out, and 0.5 followed by 0.8 is a fade-in.
 				if (amplitude >= nextAmplitude)
@@ -94,28 +94,28 @@ namespace SoundEditor
 				}
 				// The hidden Picture1 only supplies the position and size at which the designer is
 				// drawn inside this window.
-				m_nCurveDesignerId = m_audioApiUtil.Effects.CurveDesigner.Create(this.Handle, Picture1.Left, Picture1.Top,
+				m_nCurveDesignerId = m_audioApi.Effects.CurveDesigner.Create(this.Handle, Picture1.Left, Picture1.Top,
 				                                                          Picture1.Width, Picture1.Height, this.BackColor);
 
 				CURVE_DESIGNER_SETTINGS settings = new CURVE_DESIGNER_SETTINGS();
-			    m_audioApiUtil.Effects.CurveDesigner.GetGraphicalSettings(m_nCurveDesignerId, ref settings);
+			    m_audioApi.Effects.CurveDesigner.GetGraphicalSettings(m_nCurveDesignerId, ref settings);
 			    settings.bFadeIn = bFadeIn;
-			    m_audioApiUtil.Effects.CurveDesigner.SetGraphicalSettings(m_nCurveDesignerId, settings);
+			    m_audioApi.Effects.CurveDesigner.SetGraphicalSettings(m_nCurveDesignerId, settings);
             }
 
 			// offset
 			int lOffset = 0;
-			m_audioApiUtil.DisplayTracksBoard.ItemVolumePointPositionGet(m_nUniqueId, m_nIndex, ref lOffset);
+			m_audioApi.DisplayTracksBoard.ItemVolumePointPositionGet(m_nUniqueId, m_nIndex, ref lOffset);
 			TextOffset.Text = lOffset.ToString();
 
 			// retrieve fade info
 			enumVolumeCurves nCurveToNext = enumVolumeCurves.VOLUME_CURVE_LINEAR;
 			Int16 nLeftXPoint = 0, nLeftYPoint = 0, nRightXPoint = 0, nRightYPoint = 0;
-            m_audioApiUtil.DisplayTracksBoard.ItemVolumePointCurveGet(m_nUniqueId, m_nIndex, ref nCurveToNext,
+            m_audioApi.DisplayTracksBoard.ItemVolumePointCurveGet(m_nUniqueId, m_nIndex, ref nCurveToNext,
 			                                     ref nLeftXPoint, ref nLeftYPoint,
 			                                     ref nRightXPoint, ref nRightYPoint);
 
-            m_audioApiUtil.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, nCurveToNext);
+            m_audioApi.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, nCurveToNext);
 
             switch (nCurveToNext)
             {
@@ -136,7 +136,7 @@ namespace SoundEditor
                     FrameControlPointsOut.Visible = true;
                     // Stored control points are loaded into the designer only for Custom curves.
                     // Other curve types ignore them.
-                    m_audioApiUtil.Effects.CurveDesigner.SetPoints(m_nCurveDesignerId, nLeftXPoint, nLeftYPoint, nRightXPoint, nRightYPoint);
+                    m_audioApi.Effects.CurveDesigner.SetPoints(m_nCurveDesignerId, nLeftXPoint, nLeftYPoint, nRightXPoint, nRightYPoint);
                     break;
             }
 
@@ -161,7 +161,7 @@ namespace SoundEditor
                 return;
             }
 
-            AudioSoundEditorApi.enumErrorCodes ret = m_audioApiUtil.DisplayTracksBoard.ItemVolumePointPositionSet(m_nUniqueId, m_nIndex, nPosition, false);
+            AudioSoundEditorApi.enumErrorCodes ret = m_audioApi.DisplayTracksBoard.ItemVolumePointPositionSet(m_nUniqueId, m_nIndex, nPosition, false);
             // Only this error code prompts the user. Choosing No leaves the dialog open with
             // nothing further applied. Choosing Yes goes on to set the amplitude and curve anyway.
             if (ret == AudioSoundEditorApi.enumErrorCodes.ERR_DSP_VOLUME_POINT_POSITION)
@@ -180,7 +180,7 @@ namespace SoundEditor
                 return;
             }
             // Converts the percentage back to a fraction, so 150 becomes 1.5.
-            m_audioApiUtil.DisplayTracksBoard.ItemVolumePointAmplitudeSet(m_nUniqueId, m_nIndex, amplitude / 100, false);
+            m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeSet(m_nUniqueId, m_nIndex, amplitude / 100, false);
 
             // fade
             Int32 designerId = 0;
@@ -200,7 +200,7 @@ namespace SoundEditor
                 designerId = m_nCurveDesignerId;
             }
 
-            m_audioApiUtil.DisplayTracksBoard.ItemVolumePointCurveSet(m_nUniqueId, m_nIndex, nCentralCurveType, designerId, true);
+            m_audioApi.DisplayTracksBoard.ItemVolumePointCurveSet(m_nUniqueId, m_nIndex, nCentralCurveType, designerId, true);
 
             DialogResult = DialogResult.OK;
             Close();
@@ -216,7 +216,7 @@ namespace SoundEditor
             CommandVerify.Visible = false;
 
 			int numVolumePoints = 0;
-			m_audioApiUtil.DisplayTracksBoard.ItemVolumePointCountGet(m_nUniqueId, ref numVolumePoints);
+			m_audioApi.DisplayTracksBoard.ItemVolumePointCountGet(m_nUniqueId, ref numVolumePoints);
 			
             // Uses the edited amplitude rather than the stored one, so the fade direction reflects
             // what the user has typed. Text that is no number leaves nothing to verify.
@@ -233,7 +233,7 @@ namespace SoundEditor
             // note: not needed when this is the last one in the list
             if (m_nIndex < (numVolumePoints-1))
             {
-                m_audioApiUtil.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex + 1, ref nextAmplitude);
+                m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex + 1, ref nextAmplitude);
 				if (amplitude >= nextAmplitude)
 				{
 				    bFadeIn = false;
@@ -243,16 +243,16 @@ namespace SoundEditor
 				    bFadeIn = true;
 				}
 				CURVE_DESIGNER_SETTINGS settings = new CURVE_DESIGNER_SETTINGS();
-			    m_audioApiUtil.Effects.CurveDesigner.GetGraphicalSettings(m_nCurveDesignerId, ref settings);
+			    m_audioApi.Effects.CurveDesigner.GetGraphicalSettings(m_nCurveDesignerId, ref settings);
 				// The designer is only updated when the direction actually flips. After a flip the
 				// points are read back, because they may have changed.
 				if (settings.bFadeIn != bFadeIn)
 				{
                     settings.bFadeIn = bFadeIn;
-                    m_audioApiUtil.Effects.CurveDesigner.SetGraphicalSettings(m_nCurveDesignerId, settings);
+                    m_audioApi.Effects.CurveDesigner.SetGraphicalSettings(m_nCurveDesignerId, settings);
 				    
-                    m_audioApiUtil.Effects.CurveDesigner.Refresh(m_nCurveDesignerId);
-                    m_audioApiUtil.Effects.CurveDesigner.GetPoints(m_nCurveDesignerId, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+                    m_audioApi.Effects.CurveDesigner.Refresh(m_nCurveDesignerId);
+                    m_audioApi.Effects.CurveDesigner.GetPoints(m_nCurveDesignerId, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
                     labelLeftX.Text = "Left X: " + nLeftX;
                     labelLeftY.Text = "Left Y: " + nLeftY;
                     labelRightX.Text = "Right X: " + nRightX;
@@ -263,31 +263,31 @@ namespace SoundEditor
 
         private void OptionFadeLinear_Click(object sender, EventArgs e)
         {
-            m_audioApiUtil.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_LINEAR);
+            m_audioApi.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_LINEAR);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeExp_Click(object sender, EventArgs e)
         {
-            m_audioApiUtil.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_EXPONENTIAL);
+            m_audioApi.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_EXPONENTIAL);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeCosine_Click(object sender, EventArgs e)
         {
-            m_audioApiUtil.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_COSINE);
+            m_audioApi.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_COSINE);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeSmooth_Click(object sender, EventArgs e)
         {
-            m_audioApiUtil.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_SMOOTH);
+            m_audioApi.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_SMOOTH);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeCustom_Click(object sender, EventArgs e)
         {
-            m_audioApiUtil.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_CUSTOM);
+            m_audioApi.Effects.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, enumVolumeCurves.VOLUME_CURVE_CUSTOM);
             FrameControlPointsOut.Visible = true;
         }
 

@@ -123,7 +123,7 @@ namespace TracksBoard
 			if (SelectedId() == -1)
 				return;
 			SoundEditor.FormVolumePoint form = new SoundEditor.FormVolumePoint();
-			form.m_audioApiUtil = m_audioApi;
+			form.m_audioApi = m_audioApi;
 			form.m_nUniqueId = SelectedId();
 			form.m_nIndex = (int)NumericPointIndex.Value;
 			form.ShowDialog();

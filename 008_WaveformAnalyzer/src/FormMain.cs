@@ -9,7 +9,7 @@ namespace WaveformAnalyzer
 	/// </summary>
 	public class FormMain : Form
 	{
-		internal AudioSoundEditorApi.AudioSoundEditorApi audioAPI = new AudioSoundEditorApi.AudioSoundEditorApi();
+		internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi = new AudioSoundEditorApi.AudioSoundEditorApi();
 		internal IntPtr m_hWndWaveformScroller;
 		internal short m_nUniqueId;
 
@@ -45,17 +45,17 @@ namespace WaveformAnalyzer
 
 		private void FormMain_Load(object sender, EventArgs e)
 		{
-			audioAPI.InitEditor();
+			m_audioApi.InitEditor();
 			// The analyzer takes the upper part of the window and the scroller the band below it.
-			audioAPI.DisplayWaveformAnalyzer.Create(Handle, 12, 12, 466, 140);
-			m_nUniqueId = audioAPI.DisplayWaveformAnalyzer.GraphicItemAdd("Marker");
-			m_hWndWaveformScroller = audioAPI.DisplayWaveformScroller.Create(Handle, 12, 160, 466, 50);
+			m_audioApi.DisplayWaveformAnalyzer.Create(Handle, 12, 12, 466, 140);
+			m_nUniqueId = m_audioApi.DisplayWaveformAnalyzer.GraphicItemAdd("Marker");
+			m_hWndWaveformScroller = m_audioApi.DisplayWaveformScroller.Create(Handle, 12, 160, 466, 50);
 		}
 
 		private void buttonScrollerSettings_Click(object sender, EventArgs e)
 		{
 			FormScrollerSettings form = new FormScrollerSettings();
-			form.audioAPI = audioAPI;
+			form.m_audioApi = m_audioApi;
 			form.m_hWndWaveformScroller = m_hWndWaveformScroller;
 			form.ShowDialog();
 		}
@@ -63,7 +63,7 @@ namespace WaveformAnalyzer
 		private void buttonBuddyPicture_Click(object sender, EventArgs e)
 		{
 			FormPictures form = new FormPictures();
-			form.audioAPI = audioAPI;
+			form.m_audioApi = m_audioApi;
 			form.m_nUniqueId = m_nUniqueId;
 			form.ShowDialog();
 		}
@@ -71,7 +71,7 @@ namespace WaveformAnalyzer
 		private void buttonBuddyText_Click(object sender, EventArgs e)
 		{
 			FormText form = new FormText();
-			form.audioAPI = audioAPI;
+			form.m_audioApi = m_audioApi;
 			form.m_nUniqueId = m_nUniqueId;
 			form.ShowDialog();
 		}

@@ -48,10 +48,10 @@ namespace WaveformAnalyzer
 		private System.Windows.Forms.ColorDialog colorDialog1;
 		private System.Windows.Forms.CheckBox checkBoxKeepVisible;
 
-		internal AudioSoundEditorApi.AudioSoundEditorApi	audioAPI;
+		internal AudioSoundEditorApi.AudioSoundEditorApi	m_audioApi;
 
 		/// <summary>
-		/// Both this id and audioAPI must be set before the form loads, because Load reads the
+		/// Both this id and m_audioApi must be set before the form loads, because Load reads the
 		/// picture through them.
 		/// </summary>
 		internal short m_nUniqueId;
@@ -367,7 +367,7 @@ namespace WaveformAnalyzer
 			IntPtr hBitmap=IntPtr.Zero;
 			
 			// A zero handle means no picture is attached yet, so the dialog stays in add mode.
-			audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyPictureGet(m_nUniqueId, ref hBitmap);
+			m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyPictureGet(m_nUniqueId, ref hBitmap);
 			
 			if (hBitmap!=IntPtr.Zero)
 			{
@@ -377,7 +377,7 @@ namespace WaveformAnalyzer
 				pictureBox1.BackgroundImage=image;
 
 				AudioSoundEditorApi.WANALYZER_BUDDY_PICTURE info=new AudioSoundEditorApi.WANALYZER_BUDDY_PICTURE();
-				audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyPictureParamsGet(m_nUniqueId, ref info);
+				m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyPictureParamsGet(m_nUniqueId, ref info);
 				textBoxTranspFactor.Text=info.nTranspFactor.ToString();
 				labelTranspColor.BackColor=info.colorTransp;
 
@@ -495,9 +495,9 @@ namespace WaveformAnalyzer
 			// m_strPathname is set only by choosing a file. Without one, only the parameters
 			// change and the attached picture stays as it was.
 			if (m_strPathname.Length>0)
-				audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyPictureSetFromFile(m_nUniqueId, m_strPathname, info);
+				m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyPictureSetFromFile(m_nUniqueId, m_strPathname, info);
 			else
-				audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyPictureParamsSet(m_nUniqueId, info);
+				m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyPictureParamsSet(m_nUniqueId, info);
 
 			Close();
 		}

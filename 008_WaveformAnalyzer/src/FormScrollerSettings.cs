@@ -26,10 +26,10 @@ namespace WaveformAnalyzer
 	    const int ES_NUMBER = 0x2000;
 
         /// <summary>
-        /// audioAPI and m_hWndWaveformScroller must be set before the form is shown, because Load
+        /// m_audioApi and m_hWndWaveformScroller must be set before the form is shown, because Load
         /// reads the current settings through them.
         /// </summary>
-        internal AudioSoundEditorApi.AudioSoundEditorApi audioAPI;
+        internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi;
         private System.ComponentModel.IContainer components = null;
         private GroupBox groupBox4;
         private TextBox textBoxPlayLineTransp;
@@ -775,7 +775,7 @@ namespace WaveformAnalyzer
 
 
             WSCROLLER_SETTINGS settings = new WSCROLLER_SETTINGS();
-            audioAPI.DisplayWaveformScroller.SettingsGet(m_hWndWaveformScroller, ref settings);
+            m_audioApi.DisplayWaveformScroller.SettingsGet(m_hWndWaveformScroller, ref settings);
 
             checkBoxAppearance3d.Checked = settings.bAppearance3d;
             checkBoxUseHalfColor.Checked = settings.bUseHalfColorsForPeaks;
@@ -806,12 +806,12 @@ namespace WaveformAnalyzer
 
             int nTimeMs = 100;
             bool bEnable = false;
-            audioAPI.DisplayWaveformScroller.PlaybackOnScrollInfoGet(m_hWndWaveformScroller, ref bEnable, ref nTimeMs);
+            m_audioApi.DisplayWaveformScroller.PlaybackOnScrollInfoGet(m_hWndWaveformScroller, ref bEnable, ref nTimeMs);
             textBoxSensitivity.Text = nTimeMs.ToString();
             checkBoxEnablePlayOnScroll.Checked = bEnable;
 
             int nMouseSens = 0; int nMouseDir = 0; float nMouseFrPercent = 0;
-            audioAPI.DisplayWaveformScroller.MouseWheelSensitivityGet(m_hWndWaveformScroller, ref nMouseSens, ref nMouseDir, ref nMouseFrPercent);
+            m_audioApi.DisplayWaveformScroller.MouseWheelSensitivityGet(m_hWndWaveformScroller, ref nMouseSens, ref nMouseDir, ref nMouseFrPercent);
 
             // A sensitivity of zero together with a direction of zero means wheel scrolling is
             // off. This is the same pair the OK handler writes when the box is cleared.
@@ -892,7 +892,7 @@ namespace WaveformAnalyzer
             // Settings are read again here so that fields this dialog does not edit keep their
             // current values when the whole structure is written back.
             WSCROLLER_SETTINGS settings = new WSCROLLER_SETTINGS();
-            audioAPI.DisplayWaveformScroller.SettingsGet(m_hWndWaveformScroller, ref settings);
+            m_audioApi.DisplayWaveformScroller.SettingsGet(m_hWndWaveformScroller, ref settings);
 
             settings.bUseHalfColorsForPeaks = checkBoxUseHalfColor.Checked;
             settings.bAppearance3d = checkBoxAppearance3d.Checked;
@@ -919,20 +919,20 @@ namespace WaveformAnalyzer
             if (checkBoxHorizontalLines.Checked) settings.nGraphicItemsMask |= enumGraphicItemMaskValues.WSCROLLER_GRAPHITEM_LINE_HOR;
             if (checkBoxWaveRanges.Checked) settings.nGraphicItemsMask |= enumGraphicItemMaskValues.WSCROLLER_GRAPHITEM_WAVERAGE;
 
-            audioAPI.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settings);
+            m_audioApi.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settings);
 
-            audioAPI.DisplayWaveformScroller.PlaybackOnScrollEnable(m_hWndWaveformScroller, checkBoxEnablePlayOnScroll.Checked, nMilli);
+            m_audioApi.DisplayWaveformScroller.PlaybackOnScrollEnable(m_hWndWaveformScroller, checkBoxEnablePlayOnScroll.Checked, nMilli);
 
             if (checkBoxEnableWheel.Checked)
             {
-                audioAPI.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller,
+                m_audioApi.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller,
                     trackBarMouseWheelSensitivity.Value, 0, 10);
             } 
             else
             {
                 // Writing zero sensitivity and zero direction disables the wheel, which Load later
                 // reads back as unchecked.
-                audioAPI.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, 0, 0, -1);
+                m_audioApi.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, 0, 0, -1);
             }
 
             // False marks the dialog as applied, while the Cancel button sets it to true.

@@ -52,10 +52,10 @@ namespace WaveformAnalyzer
 		private System.Windows.Forms.Label label4;
 
 		/// <summary>
-		/// The caller must set audioAPI and m_nUniqueId before showing the form, because Load reads
+		/// The caller must set m_audioApi and m_nUniqueId before showing the form, because Load reads
 		/// them at once.
 		/// </summary>
-		internal AudioSoundEditorApi.AudioSoundEditorApi audioAPI;
+		internal AudioSoundEditorApi.AudioSoundEditorApi m_audioApi;
 		internal short m_nUniqueId;
 		public System.Drawing.Font m_fontText = new System.Drawing.Font("Arial", 10f);
 		
@@ -378,13 +378,13 @@ namespace WaveformAnalyzer
 			// Success means the item already has buddy text, so the dialog switches to modify
 			// mode. The ref call also replaces m_fontText with the item's font; otherwise it stays
 			// Arial 10.
-			AudioSoundEditorApi.enumErrorCodes ret = audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyTextGet(m_nUniqueId, ref strBuddyText, ref m_fontText);
+			AudioSoundEditorApi.enumErrorCodes ret = m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyTextGet(m_nUniqueId, ref strBuddyText, ref m_fontText);
 			if (ret == AudioSoundEditorApi.enumErrorCodes.ERROR_NOERROR)
 			{
 				this.Text = "Modify the buddy text";
 
 				AudioSoundEditorApi.WANALYZER_BUDDY_TEXT textItem = new AudioSoundEditorApi.WANALYZER_BUDDY_TEXT();
-				audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyTextParamsGet(m_nUniqueId, ref textItem);
+				m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyTextParamsGet(m_nUniqueId, ref textItem);
 
 				textBoxBuddyText.Text = strBuddyText;
 				labelTextColor.BackColor = textItem.colorText;
@@ -519,7 +519,7 @@ namespace WaveformAnalyzer
 
 			// The font goes to the editor together with the text and parameters, and the form
 			// closes whatever the call returns.
-			audioAPI.DisplayWaveformAnalyzer.GraphicItemBuddyTextSet(m_nUniqueId, textBoxBuddyText.Text, textItem, ref m_fontText);
+			m_audioApi.DisplayWaveformAnalyzer.GraphicItemBuddyTextSet(m_nUniqueId, textBoxBuddyText.Text, textItem, ref m_fontText);
 
 			Close();
 		}
