@@ -40,7 +40,7 @@ namespace WaveformAnalyzer
 		private System.Windows.Forms.Button buttonOK;
 		private System.Windows.Forms.FontDialog fontDialog1;
 		private System.Windows.Forms.Button buttonChangeFont;
-		private System.Windows.Forms.Label labelTicksSample;
+		private System.Windows.Forms.Label labelTextSample;
 		private System.Windows.Forms.TextBox textBoxBuddyText;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label3;
@@ -102,7 +102,7 @@ namespace WaveformAnalyzer
 			this.buttonOK = new System.Windows.Forms.Button();
 			this.fontDialog1 = new System.Windows.Forms.FontDialog();
 			this.buttonChangeFont = new System.Windows.Forms.Button();
-			this.labelTicksSample = new System.Windows.Forms.Label();
+			this.labelTextSample = new System.Windows.Forms.Label();
 			this.textBoxBuddyText = new System.Windows.Forms.TextBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
@@ -256,14 +256,14 @@ namespace WaveformAnalyzer
 			this.buttonChangeFont.UseVisualStyleBackColor = true;
 			this.buttonChangeFont.Click += new System.EventHandler(this.buttonChangeFont_Click);
 			// 
-			// labelTicksSample
+			// labelTextSample
 			// 
-			this.labelTicksSample.Location = new System.Drawing.Point(133, 290);
-			this.labelTicksSample.Name = "labelTicksSample";
-			this.labelTicksSample.Size = new System.Drawing.Size(138, 29);
-			this.labelTicksSample.TabIndex = 193;
-			this.labelTicksSample.Text = "Text sample";
-			this.labelTicksSample.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.labelTextSample.Location = new System.Drawing.Point(133, 290);
+			this.labelTextSample.Name = "labelTextSample";
+			this.labelTextSample.Size = new System.Drawing.Size(138, 29);
+			this.labelTextSample.TabIndex = 193;
+			this.labelTextSample.Text = "Text sample";
+			this.labelTextSample.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// textBoxBuddyText
 			// 
@@ -352,7 +352,7 @@ namespace WaveformAnalyzer
 			this.Controls.Add(this.labelTextColor);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.textBoxBuddyText);
-			this.Controls.Add(this.labelTicksSample);
+			this.Controls.Add(this.labelTextSample);
 			this.Controls.Add(this.buttonChangeFont);
 			this.Controls.Add(this.checkBoxKeepVisible);
 			this.Controls.Add(this.groupBox4);
@@ -426,7 +426,7 @@ namespace WaveformAnalyzer
 				}
 
 				// In add mode the sample keeps its designer font until a font is picked.
-				labelTicksSample.Font = m_fontText;
+				labelTextSample.Font = m_fontText;
 			}
 			else
 			{
@@ -473,9 +473,8 @@ namespace WaveformAnalyzer
 			AudioSoundEditorApi.WANALYZER_BUDDY_TEXT textItem = new AudioSoundEditorApi.WANALYZER_BUDDY_TEXT();
 			textItem.colorText = labelTextColor.BackColor;
 			textItem.colorTextOutline = labelTextOutlineColor.BackColor;
-			// The text already parsed as an Int16 above, so this parse yields the same value.
-			textItem.nOutlineWidth = Convert.ToInt16(textBoxOutlineWidth.Text);
-			textItem.nTranspFactor = Convert.ToInt16(textBoxTranspFactor.Text);
+			textItem.nOutlineWidth = nOutlineWidth;
+			textItem.nTranspFactor = nTranspFactor;
 			textItem.bKeepVisible = checkBoxKeepVisible.Checked;
 
 			// The nine buttons share groupBox4, so at most one is checked. Anything not matched
@@ -539,7 +538,7 @@ namespace WaveformAnalyzer
 				return;
 
 			m_fontText = fontDialog1.Font;
-			labelTicksSample.Font = m_fontText;
+			labelTextSample.Font = m_fontText;
 		}
 
 		private void labelTextColor_Click(object sender, System.EventArgs e)
