@@ -5,7 +5,7 @@ namespace InputMonitorCmdLine
 
     class Program
     {
-        static AudioSoundRecorderApiObj m_recorderAPI = new AudioSoundRecorderApiObj();
+        static AudioSoundRecorderApiObj m_audioRecorderAPI = new AudioSoundRecorderApiObj();
         /// <summary>
         /// Delegates are held in static fields so they stay reachable for as long as the recorder
         /// may call them.
@@ -20,7 +20,7 @@ namespace InputMonitorCmdLine
             {
                 case AudioSoundRecorderApi.enumRecorderEvents.MONITORING_STARTED:
                     Console.Clear();
-                    Console.WriteLine("Monitoring audio level from input device " + m_recorderAPI.GetInputDeviceDesc((short)m_nSelectedDevice));
+                    Console.WriteLine("Monitoring audio level from input device " + m_audioRecorderAPI.GetInputDeviceDesc((short)m_nSelectedDevice));
                     Console.WriteLine("");
                     Console.WriteLine("          VU-Meter");
                     Console.WriteLine("");
@@ -62,18 +62,18 @@ namespace InputMonitorCmdLine
 
         static void Main(string[] args)
         {
-            m_recorderAPI.InitRecordingSystem();
-            m_recorderAPI.CallbackForRecorderEventsSet(addrCallbackForRecorderEvents);
-            m_recorderAPI.CallbackVuMeterValueChangeSet(addrCallbackVuMeterValueChange);
-            m_recorderAPI.DisplayVUMeter.Create(IntPtr.Zero);
+            m_audioRecorderAPI.InitRecordingSystem();
+            m_audioRecorderAPI.CallbackForRecorderEventsSet(addrCallbackForRecorderEvents);
+            m_audioRecorderAPI.CallbackVuMeterValueChangeSet(addrCallbackVuMeterValueChange);
+            m_audioRecorderAPI.DisplayVUMeter.Create(IntPtr.Zero);
 
             Console.WriteLine("Select the device to monitor from the list below by entering the corresponding number and pressing the \"Enter\" key or digit 'exit' to close the program");
             Console.WriteLine(" ");
 
-            int nDevicesCount = m_recorderAPI.GetInputDevicesCount();
+            int nDevicesCount = m_audioRecorderAPI.GetInputDevicesCount();
             for (int nDevice = 0; nDevice < nDevicesCount; nDevice++)
             {
-                string sMenuItem = nDevice.ToString() + " - " + m_recorderAPI.GetInputDeviceDesc((short)nDevice);
+                string sMenuItem = nDevice.ToString() + " - " + m_audioRecorderAPI.GetInputDeviceDesc((short)nDevice);
                 Console.WriteLine(sMenuItem);
             }//for nDevice
 
@@ -112,9 +112,9 @@ namespace InputMonitorCmdLine
                 m_nSelectedDevice = nSelectedDevice;
                 // Monitoring needs no output file, so no encoding is set and the start call gets
                 // an empty path.
-                m_recorderAPI.EncodeFormats.ForRecording = enumEncodingFormats.NOT_ENCODED;
+                m_audioRecorderAPI.EncodeFormats.ForRecording = enumEncodingFormats.NOT_ENCODED;
 
-                enumErrorCodes nError = m_recorderAPI.StartFromDirectSoundDevice((short)nSelectedDevice, 0, "");
+                enumErrorCodes nError = m_audioRecorderAPI.StartFromDirectSoundDevice((short)nSelectedDevice, 0, "");
                 if (nError == enumErrorCodes.ERROR_NOERROR)
                 {
                     // kInfo starts as a default key, which is not Enter, so the loop runs at least
@@ -129,20 +129,20 @@ namespace InputMonitorCmdLine
                         {
                             // Waiting through the recorder between key checks keeps the loop from
                             // spinning while callbacks update the bars.
-                            m_recorderAPI.ConsoleWait(50);
+                            m_audioRecorderAPI.ConsoleWait(50);
                         }//if Console.KeyAvailable
                     }//while kInfo.Key != ConsoleKey.Enter
 
-                    m_recorderAPI.Stop();
+                    m_audioRecorderAPI.Stop();
                 }
                 else
                 {
-                    Console.WriteLine("Cannot start monitoring on device " + m_recorderAPI.GetInputDeviceDesc((short)nSelectedDevice) + " due to error " + nError.ToString());
+                    Console.WriteLine("Cannot start monitoring on device " + m_audioRecorderAPI.GetInputDeviceDesc((short)nSelectedDevice) + " due to error " + nError.ToString());
                 }//if nError
             }//if !bExit
 
             // Reached on every path, including "exit" and a failed start.
-            m_recorderAPI.Dispose();
+            m_audioRecorderAPI.Dispose();
 
         }//Main
     }//Class Program
