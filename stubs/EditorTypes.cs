@@ -32,7 +32,7 @@ namespace AudioSoundEditorApi
     public enum enumWavEncodeModes { WEM_16_BITS, WEM_8_BITS, WEM_24_BITS, WEM_32_BITS_FLOAT }
     public enum enumMp3EncodeModes { EM_CBR, EM_VBR, EM_ABR }
     public enum enumMp3EncodePresets { MEP_VOICE, MEP_FM, MEP_MEDIUM, MEP_STANDARD, MEP_EXTREME }
-    public enum enumWmaEncodeModes { WEM_CBR, WEM_96_KBPS, ENCODE_MODE_CBR24fps }
+    public enum enumWmaEncodeModes { WEM_CBR, WEM_96_KBPS }
     public enum enumOggEncodeModes { OEM_QUALITY, OEM_BITRATE }
     public enum enumOpusEncodeModes { OEM_VBR, OEM_CVBR, OEM_CBR }
     public enum enumFLACEncodeModes { FEM_16_BITS, FEM_24_BITS }

@@ -87,7 +87,7 @@ namespace SoundComposer
 				break;
 			case AudioSoundEditorApi.enumEncodingFormats.EF_WMA:
 				m_audioApi.EncodeFormats.FormatToUse = nEncodingFormat;
-				m_audioApi.EncodeFormats.WMA.EncodeMode = AudioSoundEditorApi.enumWmaEncodeModes.ENCODE_MODE_CBR24fps;
+				m_audioApi.EncodeFormats.WMA.EncodeMode = AudioSoundEditorApi.enumWmaEncodeModes.WEM_CBR;
 
 				// 48000 and 44100 Hz sessions get 128000. Any other rate, e.g. 22050, gets 32000.
 				if (m_nResampleFrequency == 48000)
